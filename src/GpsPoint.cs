@@ -24,6 +24,17 @@ namespace Jasta
 		public double DeltaS;
 		public string Sym;
 		private bool empty;
+
+		public GpsPoint(double latitude, double lonitude, double height, DateTime time)
+		{
+			Latitude = latitude;
+			Lonitude = lonitude;
+			Height = height;
+			Time = time;
+			Name = "";
+			Sym = "";
+		}
+
 		/// <summary>
 		/// Only the private field sets this, and it starts false.
 		/// </summary>
