@@ -90,11 +90,14 @@ namespace Jasta
 		/// <param name="unitSpeed"></param>
 		public void SetUnits(UnitsLength unitLength, UnitsTime unitTime, UnitsSpeed unitSpeed)
 		{
-			// Stores the units only. Unit labels keep the units appended in the constructor, and
-			// results use the new units from the next recalculation.
+			// Brings the unit labels and the shown results to the given units.
+			foreach (Label lbl in new Label[] { lblHeight1, lblHeight2, lblDistance })
+				lbl.Text = lbl.Text.Replace("[" + JastaSettings.ToString(this.unitLength) + "]", "[" + JastaSettings.ToString(unitLength) + "]");
+			lblSpeed.Text = lblSpeed.Text.Replace("[" + JastaSettings.ToString(this.unitSpeed) + "]", "[" + JastaSettings.ToString(unitSpeed) + "]");
 			this.unitLength = unitLength;
 			this.unitTime = unitTime;
 			this.unitSpeed = unitSpeed;
+			Calculate();
 		}
 
 		#region Windows Form Designer generated code
@@ -1363,7 +1366,7 @@ namespace Jasta
 		public static double DistanceEllipsoid(double l1, double g1, double l2, double g2, UnitsLength unitLength)
 		{
 			// Meters come out; the switch below converts to the requested unit.
-			double a = 6378137.0 * (1.0 - 0.0033493 * Math.Pow(Math.Sin((l1 + l2) / 2), 2));
+			double a = 6378137.0 * (1.0 - 0.0033493 * Math.Pow(Math.Sin((l1 + l2) / 2 * Math.PI / 180), 2));
 			// This is the spherical law of cosines rearranged: cos(l1-l2) + cos l1·cos l2·(cos Δg
 			// - 1) equals sin l1·sin l2 + cos l1·cos l2·cos Δg.
 			double d = (Math.Cos(g1*Math.PI/180 - g2*Math.PI/180)-1)*Math.Cos(l1*Math.PI/180)*Math.Cos(l2*Math.PI/180)+Math.Cos(l1*Math.PI/180-l2*Math.PI/180);
@@ -1481,11 +1484,11 @@ namespace Jasta
 			}
 			//
 			//Second Quadrant
-			if(g2-g1>0 && l2-l1<0) 
+			if(g2-g1>=0 && l2-l1<0) 
 				h = 180-h;
 			//
 			//Third Quadrant
-			if(g2-g1<0 && l2-l1<0) 
+			if(g2-g1<0 && l2-l1<=0) 
 				h = 180+h;
 			//
 			//Fourth Quadrant
