@@ -89,6 +89,17 @@ namespace Jasta
 
 		public void UpdateSubItemSpeedProgressBars()
 		{
+			// Mono's list view sends no LVN_DELETEITEM, so the bars of removed rows are taken off
+			// here: each bar's Tag is its row.
+			for (int i = Controls.Count - 1; i >= 0; i--)
+			{
+				ProgressBar bar = Controls[i] as ProgressBar;
+				if (bar != null && (bar.Tag as ListViewItem).ListView != this)
+				{
+					this.Controls.Remove(bar);
+					bar.Dispose();
+				}
+			}
 			if (Items.Count <= 0) return;
 
 			// The scale maximum is the form's MaxSpeed rounded up, so a rounded row speed never
@@ -121,6 +132,7 @@ namespace Jasta
 
 				if (item.Tag == null)
 					item.Tag = new ProgressBar();
+				(item.Tag as ProgressBar).Tag = item;
 
 				(item.Tag as ProgressBar).Minimum = 0;
 				(item.Tag as ProgressBar).Maximum = iRoundedMaxSpeed;
