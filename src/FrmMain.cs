@@ -2357,10 +2357,10 @@ namespace Jasta
 
 			//Header
 			xmlWriter.WriteStartElement("bounds");
-			xmlWriter.WriteAttributeString("maxlat", maxLatitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("minlon", minLonitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("minlat", minLatitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("maxlon", maxLonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("maxlat", minLatitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("minlon", maxLonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("minlat", maxLatitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("maxlon", minLonitude.ToString().Replace(",", "."));
 			xmlWriter.WriteEndElement();
 			
 			//Waypoints

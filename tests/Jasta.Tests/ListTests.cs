@@ -1,5 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
 using System.Windows.Forms;
 using Jasta;
 using Xunit;
@@ -49,7 +52,7 @@ namespace Jasta.Tests
 			Assert.Equal(18.97, ((GpsPoint)track[1]).Speed, 2);
 			Assert.Equal(0.6818, pt.DistanceTrack, 4);
 			Assert.Equal(21.93, pt.Speed, 2);
-			Assert.Equal("0.6818", lv.Items[2].SubItems[5].Text.Replace(",", "."));
+			Assert.Equal("0.6818", lv.Items[2].SubItems[5].Text);
 			Assert.Equal(0.0, ((GpsPoint)track[0]).Speed);
 			frm.Close();
 		}
@@ -60,6 +63,114 @@ namespace Jasta.Tests
 			FrmMain frm = OpenTrack(TwoTracks, 2);
 			Assert.Equal(5, TestUtil.Field<ListView>(frm, "lvPoint").Items.Count);
 			frm.Close();
+		}
+
+		[Fact]
+		public void SelectingRowsShowsDistanceAndSpeedBetweenFirstAndLast()
+		{
+			FrmMain frm = OpenTrack(TwoTracks, 0);
+			ListView lv = TestUtil.Field<ListView>(frm, "lvPoint");
+			lv.Items[0].Selected = true;
+			lv.Items[2].Selected = true;
+			// The selection change posts WM_USER+1001 through user32, which runs UpdateSelection.
+			Application.DoEvents();
+			Assert.Equal("Selection: 0.6818 km, 20.45 km/h", TestUtil.Field<StatusBarPanel>(frm, "sbPanelSelection").Text);
+			frm.Close();
+		}
+
+		[Fact]
+		public void DateFilterNarrowsTheList()
+		{
+			FrmMain frm = OpenTrack(TwoTracks, 0);
+			DateTime second = ((GpsPoint)TestUtil.Field<ArrayList>(frm, "arTrack")[1]).Time;
+			TestUtil.Field<DateTimePicker>(frm, "datePicker1").Value = second;
+			TestUtil.Field<DateTimePicker>(frm, "timePicker1").Value = second;
+			TestUtil.SetField(frm, "dateFilterValueChanged", true);
+			TestUtil.Field<Button>(frm, "btnRefresh").PerformClick();
+			Assert.Equal(2, TestUtil.Field<ListView>(frm, "lvPoint").Items.Count);
+			frm.Close();
+		}
+
+		[Fact]
+		public void DeletingAPointRecalculatesTheNextRow()
+		{
+			FrmMain frm = OpenTrack(TwoTracks, 0);
+			ListView lv = TestUtil.Field<ListView>(frm, "lvPoint");
+			lv.Items[1].Selected = true;
+			TestUtil.Call(frm, "btnDeletePt_Click", frm, EventArgs.Empty);
+			GpsPoint last = (GpsPoint)TestUtil.Field<ArrayList>(frm, "arTrack")[1];
+			Assert.Equal(2, lv.Items.Count);
+			Assert.Equal(FrmCalc.DistanceSphere(47.560, 8.200, 47.565, 8.205, UnitsLength.Kilometer), last.DistanceTrack, 6);
+			Assert.Equal(last.DistanceTrack * 30, last.Speed, 6);
+			Assert.Equal(last.Speed, frm.MaxSpeed);
+			frm.Close();
+		}
+
+		[Fact]
+		public void FilesThatAreNoGpxGiveTheirMessage()
+		{
+			FrmMain frm = TestUtil.NewMainForm();
+			List<string> texts = TestUtil.CloseDialogs(delegate
+			{
+				TestUtil.Call(frm, "OpenFile", TestUtil.TempCopy("no xml", "a.gpx"));
+				TestUtil.Call(frm, "OpenFile", TestUtil.TempCopy("<gpx xmlns=\"http://www.topografix.com/GPX/1/1\"/>", "b.gpx"));
+				TestUtil.Call(frm, "OpenFile", TestUtil.TempCopy("<kml xmlns=\"http://earth.google.com/kml/2.0\"/>", "c.kml"));
+			});
+			Assert.Equal(new[] { "The file could not be read: it is not a valid GPX (XML) file.", "The file holds no tracks.",
+				"The file is not a GPX file: its namespace is not that of GPX. Jasta reads it all the same.", "The file holds no tracks." }, texts);
+			frm.Close();
+		}
+
+		[Fact]
+		public void HeightAndResamplingFollowTheSettings()
+		{
+			FrmMain frm = TestUtil.NewMainForm();
+			FrmMain.Settings.CalculatingTrue = 1;
+			FrmMain.Settings.Intervall = 20;
+			try
+			{
+				TestUtil.Call(frm, "OpenFile", TestUtil.TempCopy(TwoTracks, "track.gpx"));
+				TestUtil.Field<ComboBox>(frm, "cbTracks").SelectedIndex = 0;
+				ArrayList track = TestUtil.Field<ArrayList>(frm, "arTrack");
+				// Every 20 s from the last listed point, while more than 20 s are left.
+				Assert.Equal(6, track.Count);
+				Assert.Equal(new DateTime(2024, 5, 1, 8, 0, 40), ((GpsPoint)track[2]).Time.ToUniversalTime());
+				GpsPoint pt = (GpsPoint)track[1];
+				Assert.Equal(47.560667, pt.Latitude, 6);
+				Assert.Equal(424.0, pt.Height, 6);
+				// The height difference counts in the distance.
+				double flat = FrmCalc.DistanceSphere(47.560, 8.200, pt.Latitude, pt.Lonitude, UnitsLength.Kilometer);
+				Assert.Equal(Math.Sqrt(flat * flat + 0.004 * 0.004), pt.DistanceTrack, 9);
+			}
+			finally
+			{
+				FrmMain.Settings.CalculatingTrue = 0;
+				FrmMain.Settings.Intervall = 0;
+				frm.Close();
+			}
+		}
+
+		[Fact]
+		public void SavedGpxOpensAgainWithOrderedBounds()
+		{
+			FrmMain frm = OpenTrack(TwoTracks, 2);
+			string path = Path.Combine(Path.GetDirectoryName(TestUtil.TempCopy("", "x")), "saved.gpx");
+			TestUtil.Call(frm, "SaveGpx", path);
+			frm.Close();
+
+			XmlDocument doc = new XmlDocument();
+			doc.Load(path);
+			XmlElement bounds = (XmlElement)doc.DocumentElement.FirstChild;
+			Assert.Equal("47.569", bounds.GetAttribute("maxlat"));
+			Assert.Equal("47.56", bounds.GetAttribute("minlat"));
+			Assert.Equal("8.205", bounds.GetAttribute("maxlon"));
+			Assert.Equal("8.191", bounds.GetAttribute("minlon"));
+
+			FrmMain again = OpenTrack(File.ReadAllText(path), 2);
+			Assert.Equal(5, TestUtil.Field<ArrayList>(again, "arTrack").Count);
+			Assert.Equal("Harbour", ((GpsPoint)TestUtil.Field<ArrayList>(again, "arWaypoint")[0]).Name);
+			Assert.Equal("Afternoon", TestUtil.Field<ComboBox>(again, "cbTracks").Items[1].ToString());
+			again.Close();
 		}
 	}
 }

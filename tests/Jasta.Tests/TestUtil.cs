@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -43,6 +45,38 @@ namespace Jasta.Tests
 			frm.Show();
 			Application.DoEvents();
 			return frm;
+		}
+
+		/// <summary>
+		/// Runs the action, closes each modal dialog that it opens and gives the dialogs' texts
+		/// (a message box's message).
+		/// </summary>
+		public static List<string> CloseDialogs(Action action)
+		{
+			List<string> texts = new List<string>();
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+				{
+					if (!f.Modal)
+						continue;
+					FieldInfo message = f.GetType().GetField("msgbox_text", Any);
+					texts.Add(message != null ? (string)message.GetValue(f) : f.Text);
+					f.Close();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+			return texts;
 		}
 
 		/// <summary>
