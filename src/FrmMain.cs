@@ -319,6 +319,7 @@ namespace Jasta
 			exceptionDialog.MailTo = "errors@mail.example";
 			exceptionDialog.ShowReportErrorLabel = true;
 			exceptionDialog.CheckReportErrorLabel = false;
+			ShowDebugButton(exceptionDialog);
 			exceptionDialog.ShowDialog();
 		}
 
