@@ -319,6 +319,7 @@ namespace Jasta
 			exceptionDialog.MailTo = "errors@mail.example";
 			exceptionDialog.ShowReportErrorLabel = true;
 			exceptionDialog.CheckReportErrorLabel = false;
+			ShowDebugButton(exceptionDialog);
 			exceptionDialog.ShowDialog();
 		}
 
@@ -2357,10 +2358,10 @@ namespace Jasta
 
 			//Header
 			xmlWriter.WriteStartElement("bounds");
-			xmlWriter.WriteAttributeString("maxlat", maxLatitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("minlon", minLonitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("minlat", minLatitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("maxlon", maxLonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("maxlat", minLatitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("minlon", maxLonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("minlat", maxLatitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("maxlon", minLonitude.ToString().Replace(",", "."));
 			xmlWriter.WriteEndElement();
 			
 			//Waypoints
