@@ -36,7 +36,6 @@ namespace Jasta
 		private System.Windows.Forms.NumericUpDown numBottom;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
-		private System.Windows.Forms.OpenFileDialog dlgMap;
 		// Same key as the recent-files list of FrmMain
 		private const string registryPath = "Software\\Jasta";
 
@@ -167,9 +166,11 @@ namespace Jasta
 
 		private void btnMap_Click(object sender, System.EventArgs e)
 		{
-			dlgMap.FileName = edtMap.Text;
-			if (dlgMap.ShowDialog(this) == DialogResult.OK)
-				edtMap.Text = dlgMap.FileName;
+			OpenFileDialog dlg = new OpenFileDialog();
+			dlg.Filter = "Images|*.bmp;*.jpg;*.jpeg;*.gif;*.png;*.tif;*.tiff|All files|*.*";
+			dlg.FileName = edtMap.Text;
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+				edtMap.Text = dlg.FileName;
 		}
 
 		#region Windows Form Designer generated code
@@ -203,7 +204,6 @@ namespace Jasta
 			this.numBottom = new System.Windows.Forms.NumericUpDown();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
-			this.dlgMap = new System.Windows.Forms.OpenFileDialog();
 			this.SuspendLayout();
 			// 
 			// lblSpeed
@@ -387,10 +387,6 @@ namespace Jasta
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(75, 23);
 			this.btnCancel.Text = "Cancel";
-			// 
-			// dlgMap
-			// 
-			this.dlgMap.Filter = "Images|*.bmp;*.jpg;*.jpeg;*.gif;*.png;*.tif;*.tiff|All files|*.*";
 			// 
 			// FrmOpt
 			// 

@@ -37,6 +37,34 @@ namespace Jasta.Tests
 		}
 
 		[Fact]
+		public void KnotsChosenInTheDialogRelabelTheListAlsoAfterARestart()
+		{
+			FrmMain main = TestUtil.NewMainForm();
+			// The dialog is modal: a timer sets knots in it and presses OK as a user would.
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is FrmOpt && f.Visible)
+					{
+						timer.Stop();
+						((FrmOpt)f).Speed = UnitsSpeed.Knots;
+						TestUtil.Field<Button>(f, "btnOK").PerformClick();
+						return;
+					}
+			};
+			timer.Start();
+			TestUtil.Call(main, "btnOpt_Click", main, EventArgs.Empty);
+			Assert.Equal("Distance [nm]", TestUtil.Field<ColumnHeader>(main, "chDist").Text);
+			main.Close();
+
+			main = TestUtil.NewMainForm();
+			Assert.Equal("Speed [kts]", TestUtil.Field<ColumnHeader>(main, "chSpeed").Text);
+			main.Close();
+		}
+
+		[Fact]
 		public void NothingStoredGivesTheDefaults()
 		{
 			FrmOpt frm = new FrmOpt();
