@@ -13,27 +13,11 @@ namespace Jasta.Tests
 	/// </summary>
 	public class FrmOptTests : IDisposable
 	{
-		readonly Dictionary<string, object> saved = new Dictionary<string, object>();
-
-		public FrmOptTests()
-		{
-			using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Jasta"))
-				foreach (string name in key.GetValueNames())
-				{
-					saved[name] = key.GetValue(name);
-					key.DeleteValue(name);
-				}
-		}
+		readonly Dictionary<string, object> saved = TestUtil.TakeOptions();
 
 		public void Dispose()
 		{
-			using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Jasta"))
-			{
-				foreach (string name in key.GetValueNames())
-					key.DeleteValue(name);
-				foreach (KeyValuePair<string, object> v in saved)
-					key.SetValue(v.Key, v.Value);
-			}
+			TestUtil.PutOptions(saved);
 		}
 
 		[Fact]

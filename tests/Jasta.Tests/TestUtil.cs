@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Jasta;
 
 namespace Jasta.Tests
@@ -14,6 +15,44 @@ namespace Jasta.Tests
 	static class TestUtil
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+		// Options stored by trying the program would change what the tests see: the tests start
+		// from the defaults, and the stored options come back when the tests end.
+		static readonly Dictionary<string, object> storedOptions = TakeOptions();
+
+		static TestUtil()
+		{
+			AppDomain.CurrentDomain.DomainUnload += delegate { PutOptions(storedOptions); };
+		}
+
+		/// <summary>
+		/// Takes the options stored under Software\Jasta out of the registry and gives them.
+		/// </summary>
+		public static Dictionary<string, object> TakeOptions()
+		{
+			Dictionary<string, object> options = new Dictionary<string, object>();
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Jasta"))
+				foreach (string name in key.GetValueNames())
+				{
+					options[name] = key.GetValue(name);
+					key.DeleteValue(name);
+				}
+			return options;
+		}
+
+		/// <summary>
+		/// Puts the options back as TakeOptions gave them, in place of those stored since.
+		/// </summary>
+		public static void PutOptions(Dictionary<string, object> options)
+		{
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Jasta"))
+			{
+				foreach (string name in key.GetValueNames())
+					key.DeleteValue(name);
+				foreach (KeyValuePair<string, object> option in options)
+					key.SetValue(option.Key, option.Value);
+			}
+		}
 
 		public static object Call(object obj, string name, params object[] args)
 		{
