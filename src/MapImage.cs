@@ -7,8 +7,8 @@ namespace Jasta
 {
 	/// <summary>
 	/// Map image with the track, the marked point and the waypoints drawn over it. Its corners
-	/// lie at CoordTopLeft and CoordBottomRight (X longitude, Y latitude); the image is shown at
-	/// MapScale percent of its own size.
+	/// lie at CoordTopLeft and CoordBottomRight (X longitude, Y latitude); Image holds the map at
+	/// MapScale percent of its own size, so its pixels are those shown.
 	/// </summary>
 	public class MapImage : PictureBox
 	{
@@ -18,6 +18,7 @@ namespace Jasta
 		public PointF CoordTopLeft { get; private set; }
 		public PointF CoordBottomRight { get; private set; }
 		private int mapScale = 100;
+		private Image map;
 		private GpsPoint mark;
 		private ArrayList arTrack;
 		private ArrayList arWaypoint;
@@ -38,9 +39,11 @@ namespace Jasta
 		{
 			CoordTopLeft = topLeft;
 			CoordBottomRight = bottomRight;
+			if (map != null)
+				map.Dispose();
 			if (path != "")
 			{
-				Image = Image.FromFile(path);
+				map = Image.FromFile(path);
 			}
 			else
 			{
@@ -49,13 +52,13 @@ namespace Jasta
 				Bitmap bmp = new Bitmap(Math.Max(1, (int)(w * f)), Math.Max(1, (int)(h * f)));
 				using (Graphics g = Graphics.FromImage(bmp))
 					g.Clear(Color.White);
-				Image = bmp;
+				map = bmp;
 			}
 			MapScale = mapScale;
 		}
 
 		/// <summary>
-		/// Percent of the image's own size; the control takes that size.
+		/// Percent of the map's own size; Image and the control take that size.
 		/// </summary>
 		public int MapScale
 		{
@@ -63,9 +66,13 @@ namespace Jasta
 			set
 			{
 				mapScale = value;
-				if (Image != null)
-					ClientSize = new Size(Image.Width * value / 100, Image.Height * value / 100);
-				Invalidate();
+				if (map == null)
+					return;
+				Image old = Image;
+				Image = new Bitmap(map, Math.Max(1, map.Width * value / 100), Math.Max(1, map.Height * value / 100));
+				ClientSize = Image.Size;
+				if (old != null)
+					old.Dispose();
 			}
 		}
 

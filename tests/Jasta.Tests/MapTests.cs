@@ -57,8 +57,8 @@ namespace Jasta.Tests
 			Assert.Equal(frm.Right, map.Left);
 			Assert.NotNull(pic.Image);
 			Assert.Same(pic.GetTrackPointAt(2), map.Mark);
-			// The track's area widened by 5 %: 47.50..47.54 gives 47.502 at the bottom.
-			Assert.Equal(47.502, pic.CoordBottomRight.Y, 3);
+			// The track's area widened by 5 %: 47.50..47.54 gives 47.498 at the bottom.
+			Assert.Equal(47.498, pic.CoordBottomRight.Y, 3);
 
 			// Finding selects the nearest row, which marks its point.
 			Point p = pic.GpsToPoint(8.559, 47.539);
@@ -82,7 +82,7 @@ namespace Jasta.Tests
 			Assert.Equal(675, pic.Image.Width);
 			Assert.Equal(new Point(675, 1000), pic.GpsToPoint(9, 47));
 			TestUtil.Call(map, "btnScaleM_Click", null, EventArgs.Empty);
-			Assert.Equal(50, pic.MapScale);
+			Assert.Equal(new Size(337, 500), pic.Image.Size);
 			Assert.Equal(new Point(337, 500), pic.GpsToPoint(9, 47));
 			PointF gps = pic.PointToGps(135, 100);
 			Assert.Equal(8.4, gps.X, 2);
