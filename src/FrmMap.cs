@@ -786,10 +786,9 @@ namespace Jasta
 			// copy to clipboard
 			DataObject oData = new DataObject();
 			// The bitmap is put on the clipboard and the data object is asked to stay after the
-			// application exits; the bitmap is disposed only after that call.
+			// application exits; the clipboard may read the bitmap later, so it is not disposed.
 			oData.SetData(System.Windows.Forms.DataFormats.Bitmap, false, imageOut);
 			Clipboard.SetDataObject( oData, true);
-			imageOut.Dispose();
 		}
 
 		private void btnColor_Click(object sender, System.EventArgs e)
