@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
@@ -59,7 +60,7 @@ namespace Jasta.Shared.Tools.ListView
 					continue;
 				cells = new string[listView.Columns.Count];
 				for (int c = 0; c < cells.Length; c++)
-					cells[c] = c < it.SubItems.Count ? it.SubItems[c].Text : "";
+					cells[c] = it.SubItems[c].Text;
 				rows.Add(cells);
 			}
 			return rows;
@@ -164,7 +165,7 @@ namespace Jasta.Shared.Tools.ListView
 
 		/// <summary>
 		/// Draws the headers and as many rows as fit on the page. On the first page each column
-		/// gets the width of its longest text; where the columns together are wider than the
+		/// gets the width of its widest text; where the columns together are wider than the
 		/// page, the font is made smaller until they fit.
 		/// </summary>
 		private void doc_PrintPage(object sender, PrintPageEventArgs e)
@@ -179,23 +180,15 @@ namespace Jasta.Shared.Tools.ListView
 			}
 			RectangleF bounds = new RectangleF(e.MarginBounds.X * unit, e.MarginBounds.Y * unit, e.MarginBounds.Width * unit, e.MarginBounds.Height * unit);
 			int count = listView.Columns.Count;
-			if (printFont == null)
+			for (float size = listView.Font.Size; printFont == null; size *= bounds.Width / printWidths.Sum())
 			{
+				printFont = new Font(listView.Font.FontFamily, size);
 				printWidths = new float[count];
-				float total = 0;
 				for (int c = 0; c < count; c++)
-				{
-					string longest = "";
 					foreach (string[] cells in printRows)
-						if (cells[c].Length > longest.Length)
-							longest = cells[c];
-					printWidths[c] = e.Graphics.MeasureString(longest, listView.Font).Width + listView.Font.Size;
-					total += printWidths[c];
-				}
-				float scale = Math.Min(1f, bounds.Width / total);
-				for (int c = 0; c < count; c++)
-					printWidths[c] *= scale;
-				printFont = new Font(listView.Font.FontFamily, listView.Font.Size * scale);
+						printWidths[c] = Math.Max(printWidths[c], e.Graphics.MeasureString(cells[c], printFont).Width + size);
+				if (printWidths.Sum() > bounds.Width)
+					printFont = null;
 			}
 			// Measured as drawn: Mono prints text a third larger than Font.GetHeight says.
 			float height = e.Graphics.MeasureString("|", printFont).Height;
