@@ -81,6 +81,15 @@ namespace Jasta
 			stick.Add(form);
 		}
 
+		/// <summary>
+		/// Where the window stands when the user moved it away from beside the main window, else
+		/// empty, so that it opens beside the main window again.
+		/// </summary>
+		private Point MovedLocation(Form form)
+		{
+			return form.Location == new Point(this.Right, this.Top) ? Point.Empty : form.Location;
+		}
+
 		private void chkMap_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if (chkMap.Checked)
@@ -97,7 +106,7 @@ namespace Jasta
 			{
 				FrmMap frm = frmMap;
 				frmMap = null;
-				mapLocation = frm.Location;
+				mapLocation = MovedLocation(frm);
 				stick.Remove(frm);
 				frm.Close();
 			}
@@ -117,7 +126,7 @@ namespace Jasta
 			{
 				FrmProfile frm = frmProfile;
 				frmProfile = null;
-				profileLocation = frm.Location;
+				profileLocation = MovedLocation(frm);
 				stick.Remove(frm);
 				frm.Close();
 			}
@@ -137,7 +146,7 @@ namespace Jasta
 			{
 				FrmPicture frm = frmPicture;
 				frmPicture = null;
-				pictureLocation = frm.Location;
+				pictureLocation = MovedLocation(frm);
 				stick.Remove(frm);
 				frm.Close();
 			}
