@@ -1600,7 +1600,7 @@ namespace Jasta
 													i = i + 1;
 												}
 											}
-										} else
+										}
 										{
 											arTrack.Add(pt2);
 											AddItem(pt2);
@@ -1740,6 +1740,7 @@ namespace Jasta
 								MaxSpeed = pt.Speed;
 						}
 					}
+					UpdateList();
 					// The bars are redrawn because MaxSpeed may have dropped after removal.
 					foreach (System.Windows.Forms.ListViewItem it in lvPoint.Items)
 					{
@@ -1905,6 +1906,7 @@ namespace Jasta
 						MaxSpeed = pt.Speed;
 				}
 			}
+			UpdateList();
 
 			lvPoint.UpdateSubItemSpeedProgressBars();
 		}

@@ -75,7 +75,8 @@ namespace Jasta
 		}
 
 		/// <summary>
-		/// Seconds between listed points; 0 lists the recorded points.
+		/// Gaps between recorded points longer than these seconds are filled with points at this
+		/// interval; 0 fills none.
 		/// </summary>
 		public int Intervall
 		{
@@ -241,7 +242,7 @@ namespace Jasta
 			this.lblIntervall.AutoSize = true;
 			this.lblIntervall.Location = new System.Drawing.Point(12, 69);
 			this.lblIntervall.Name = "lblIntervall";
-			this.lblIntervall.Text = "Interval [sec] (0 = recorded):";
+			this.lblIntervall.Text = "Fill gaps every [sec] (0 = off):";
 			// 
 			// numIntervall
 			// 

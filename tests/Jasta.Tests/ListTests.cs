@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Text;
 using System.Xml;
 using System.Windows.Forms;
 using Jasta;
@@ -92,18 +94,58 @@ namespace Jasta.Tests
 		}
 
 		[Fact]
-		public void DeletingAPointRecalculatesTheNextRow()
+		public void DeletingAPointRecalculatesTheRowsAfterItAndTheTrip()
 		{
-			FrmMain frm = OpenTrack(TwoTracks, 0);
+			FrmMain frm = OpenTrack(TwoTracks, 2);
 			ListView lv = TestUtil.Field<ListView>(frm, "lvPoint");
 			lv.Items[1].Selected = true;
 			TestUtil.Call(frm, "btnDeletePt_Click", frm, EventArgs.Empty);
-			GpsPoint last = (GpsPoint)TestUtil.Field<ArrayList>(frm, "arTrack")[1];
-			Assert.Equal(2, lv.Items.Count);
-			Assert.Equal(FrmCalc.DistanceSphere(47.560, 8.200, 47.565, 8.205, UnitsLength.Kilometer), last.DistanceTrack, 6);
-			Assert.Equal(last.DistanceTrack * 30, last.Speed, 6);
-			Assert.Equal(last.Speed, frm.MaxSpeed);
+			ArrayList track = TestUtil.Field<ArrayList>(frm, "arTrack");
+			GpsPoint next = (GpsPoint)track[1];
+			Assert.Equal(4, lv.Items.Count);
+			Assert.Equal(FrmCalc.DistanceSphere(47.560, 8.200, 47.565, 8.205, UnitsLength.Kilometer), next.DistanceTrack, 6);
+			Assert.Equal(next.DistanceTrack * 30, next.Speed, 6);
+			Assert.Equal(next.Speed, frm.MaxSpeed);
+			// The distance runs on along the track from the recomputed row, and the Trip reads the last row.
+			Assert.Equal(next.DistanceTrack + FrmCalc.DistanceSphere(47.565, 8.205, 47.569, 8.191, UnitsLength.Kilometer), ((GpsPoint)track[2]).DistanceTrack, 6);
+			Assert.Equal(((GpsPoint)track[3]).DistanceTrack.ToString("0.0000"), lv.Items[3].SubItems[5].Text);
+			Assert.Equal("Trip: " + ((GpsPoint)track[3]).DistanceTrack.ToString("0.0000") + " km, 0.36 km/h",
+				TestUtil.Field<StatusBarPanel>(frm, "sbPanelTrip").Text);
 			frm.Close();
+		}
+
+		[Fact]
+		public void RemovedErrorsLeaveTheRowsAfterThemComputedFromTheRowBefore()
+		{
+			// A pace that grows a little from minute to minute, with the sixth point kilometres away.
+			Func<int, double> lat = i => i == 5 ? 47.61 : 47.56 + 0.002 * i + 0.00002 * i * i;
+			StringBuilder sb = new StringBuilder("<gpx version=\"1.0\" xmlns=\"http://www.topografix.com/GPX/1/0\"><trk><trkseg>");
+			for (int i = 0; i < 10; i++)
+				sb.AppendFormat(CultureInfo.InvariantCulture, "<trkpt lat=\"{0}\" lon=\"8.2\"><time>2024-05-01T08:{1:00}:00Z</time></trkpt>", lat(i), i);
+			FrmMain frm = TestUtil.NewMainForm();
+			FrmMain.Settings.DetectErrors = 3;
+			FrmMain.Settings.RemoveErrors = true;
+			try
+			{
+				TestUtil.Call(frm, "OpenFile", TestUtil.TempCopy(sb.Append("</trkseg></trk></gpx>").ToString(), "track.gpx"));
+				ArrayList track = TestUtil.Field<ArrayList>(frm, "arTrack");
+				// The wild point and the one before it are gone; the next row follows the fourth point.
+				Assert.Equal(8, track.Count);
+				GpsPoint after = (GpsPoint)track[4];
+				Assert.Equal(7, after.PointNr);
+				Assert.Equal(FrmCalc.DistanceSphere(lat(3), 8.2, lat(6), 8.2, UnitsLength.Kilometer) * 20, after.Speed, 6);
+				Assert.Equal(FrmCalc.DistanceSphere(lat(0), 8.2, lat(6), 8.2, UnitsLength.Kilometer), after.DistanceTrack, 6);
+				Assert.Equal(((GpsPoint)track[7]).Speed, frm.MaxSpeed);
+				double trip = FrmCalc.DistanceSphere(lat(0), 8.2, lat(9), 8.2, UnitsLength.Kilometer);
+				Assert.Equal("Trip: " + trip.ToString("0.0000") + " km, " + (trip * 60 / 9).ToString("0.00") + " km/h",
+					TestUtil.Field<StatusBarPanel>(frm, "sbPanelTrip").Text);
+			}
+			finally
+			{
+				FrmMain.Settings.DetectErrors = 0;
+				FrmMain.Settings.RemoveErrors = false;
+				frm.Close();
+			}
 		}
 
 		[Fact]
@@ -132,9 +174,12 @@ namespace Jasta.Tests
 				TestUtil.Call(frm, "OpenFile", TestUtil.TempCopy(TwoTracks, "track.gpx"));
 				TestUtil.Field<ComboBox>(frm, "cbTracks").SelectedIndex = 0;
 				ArrayList track = TestUtil.Field<ArrayList>(frm, "arTrack");
-				// Every 20 s from the last listed point, while more than 20 s are left.
-				Assert.Equal(6, track.Count);
+				// Every 20 s from the last listed point, while more than 20 s are left; then the recorded point.
+				Assert.Equal(7, track.Count);
 				Assert.Equal(new DateTime(2024, 5, 1, 8, 0, 40), ((GpsPoint)track[2]).Time.ToUniversalTime());
+				Assert.Equal(new DateTime(2024, 5, 1, 8, 1, 0), ((GpsPoint)track[3]).Time.ToUniversalTime());
+				Assert.Equal(8.203, ((GpsPoint)track[3]).Lonitude, 9);
+				Assert.Equal(new DateTime(2024, 5, 1, 8, 2, 0), ((GpsPoint)track[6]).Time.ToUniversalTime());
 				GpsPoint pt = (GpsPoint)track[1];
 				Assert.Equal(47.560667, pt.Latitude, 6);
 				Assert.Equal(424.0, pt.Height, 6);
