@@ -1533,8 +1533,8 @@ namespace Jasta
 				edtConvGeoDeg.Text = x1 < 0 ? "-" : "";
 				// Example: -1.75 gives "-001", "45" and "00". Empty text counts as 0.
 				edtConvGeoDeg.Text += Math.Floor(Math.Abs(x1)).ToString("000");
-				edtConvGeoMin.Text = Math.Floor((Math.Abs(x1) - Math.Floor(Math.Abs(x1))) * 60).ToString("00");
-				edtConvGeoSec.Text = Math.Floor((Math.Abs(x1)-Math.Floor(Math.Abs(x1)))*3600%60).ToString("00");
+				edtConvGeoMin.Text = Math.Floor((Math.Abs((decimal)x1) - Math.Floor(Math.Abs((decimal)x1))) * 60).ToString("00");
+				edtConvGeoSec.Text = Math.Floor((Math.Abs((decimal)x1)-Math.Floor(Math.Abs((decimal)x1)))*3600%60).ToString("00");
 			}
 			catch{}
 			finally
@@ -1576,7 +1576,7 @@ namespace Jasta
 				double x = Math.Abs(d)+((m*60+s)/3600.0);
 				set_edtConvDec = true;
 				//
-				edtConvDec.Text = d < 0 ? "-" : "";
+				edtConvDec.Text = edtConvGeoDeg.Text.Trim().StartsWith("-") ? "-" : "";
 				edtConvDec.Text += x;
 			}
 			catch{}

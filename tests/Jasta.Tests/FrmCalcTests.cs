@@ -58,6 +58,26 @@ namespace Jasta.Tests
 		}
 
 		[Fact]
+		public void DegreeConverterKeepsWholeSecondsAndTheSignOfMinusZero()
+		{
+			FrmCalc calc = new FrmCalc(0, 0, 0, 0, DateTime.Now, DateTime.Now);
+			TextBox dec = TestUtil.Field<TextBox>(calc, "edtConvDec");
+			TextBox deg = TestUtil.Field<TextBox>(calc, "edtConvGeoDeg");
+			TextBox min = TestUtil.Field<TextBox>(calc, "edtConvGeoMin");
+			TextBox sec = TestUtil.Field<TextBox>(calc, "edtConvGeoSec");
+			dec.Text = 10.1.ToString();
+			Assert.Equal("010 06 00", deg.Text + " " + min.Text + " " + sec.Text);
+			// Seconds that are not whole are cut off.
+			dec.Text = (-1.7501).ToString();
+			Assert.Equal("-001 45 00", deg.Text + " " + min.Text + " " + sec.Text);
+			dec.Text = (-0.5).ToString();
+			Assert.Equal("-000 30 00", deg.Text + " " + min.Text + " " + sec.Text);
+			sec.Text = "01";
+			Assert.Equal((-0.500277777777778).ToString(), dec.Text);
+			calc.Dispose();
+		}
+
+		[Fact]
 		public void DirectionOnTheAxes()
 		{
 			Assert.Equal(0, FrmCalc.Direction(47, 8, 48, 8));
