@@ -2276,6 +2276,7 @@ namespace Jasta
 			// SaveKml reads ExportProperties.SelectedRows, so it is restored afterwards whether
 			// the export succeeds or fails.
 			bool oldProps = this.LvTool.ExportProperties.SelectedRows;
+			this.LvTool.ExportProperties.SelectedRows = lvPoint.SelectedItems.Count > 1;
 			Cursor oldCursor = Cursor.Current == null ? Cursors.Default : Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 			try

@@ -149,6 +149,30 @@ namespace Jasta.Tests
 		}
 
 		[Fact]
+		public void EarthWritesTheWholeListUnlessSeveralRowsAreSelected()
+		{
+			FrmMain frm = OpenTrack(TwoTracks, 0);
+			ListView lv = TestUtil.Field<ListView>(frm, "lvPoint");
+			string kml = Path.GetTempPath() + (Path.GetTempPath().EndsWith("\\") ? "" : "\\") + "jasta_tmp.kml";
+			// A Save with two rows selected leaves "selected rows only" set.
+			((Jasta.Shared.Tools.ListView.LvTool)TestUtil.Call(frm, "get_LvTool")).ExportProperties.SelectedRows = true;
+			foreach (int rows in new[] { 1, 2 })
+			{
+				for (int i = 0; i < 3; i++)
+					lv.Items[i].Selected = i < rows;
+				File.Delete(kml);
+				// The KML is written before it is handed to the desktop, which Mono can't do here.
+				try { TestUtil.Call(frm, "btnGoogle_Click", frm, EventArgs.Empty); }
+				catch (System.Reflection.TargetInvocationException) { }
+				XmlDocument doc = new XmlDocument();
+				doc.LoadXml(File.ReadAllText(kml));
+				string coordinates = doc.GetElementsByTagName("coordinates")[0].InnerText;
+				Assert.Equal(rows == 1 ? 3 : 2, coordinates.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
+			}
+			frm.Close();
+		}
+
+		[Fact]
 		public void FilesThatAreNoGpxGiveTheirMessage()
 		{
 			FrmMain frm = TestUtil.NewMainForm();

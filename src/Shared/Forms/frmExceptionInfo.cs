@@ -157,6 +157,8 @@ namespace Jasta.Shared.Forms
 		protected override void OnClosed(EventArgs e)
 		{
 			base.OnClosed(e);
+			if (UnhandledException && chkRestart.Checked)
+				Application.Restart();
 			if (chkReportError.Checked)
 			{
 				// The desktop's mail program opens the report.
@@ -165,11 +167,7 @@ namespace Jasta.Shared.Forms
 			// Application.Exit alone would leave Mono's main message loop running, as the
 			// closing dialog's own loop takes its quit message.
 			if (UnhandledException)
-			{
-				if (chkRestart.Checked)
-					Application.Restart();
 				Environment.Exit(1);
-			}
 		}
 	}
 }
