@@ -1560,7 +1560,6 @@ namespace Jasta
 										DateTime.Parse(eleTime.InnerText));
 									pt2.TrackNr = t;
 									pt2.SegmentNr = s;
-									pt2.PointNr = p;
 									
 									if (pt2.Time >= date1 && pt2.Time <= date2)
 									{
@@ -1602,6 +1601,7 @@ namespace Jasta
 											}
 										}
 										{
+											pt2.PointNr = p;
 											arTrack.Add(pt2);
 											AddItem(pt2);
 				

@@ -204,6 +204,8 @@ namespace Jasta.Tests
 				Assert.Equal(new DateTime(2024, 5, 1, 8, 1, 0), ((GpsPoint)track[3]).Time.ToUniversalTime());
 				Assert.Equal(8.203, ((GpsPoint)track[3]).Lonitude, 9);
 				Assert.Equal(new DateTime(2024, 5, 1, 8, 2, 0), ((GpsPoint)track[6]).Time.ToUniversalTime());
+				// A recorded point takes the number after the filled points before it.
+				Assert.Equal(new[] { 4, 7 }, new[] { ((GpsPoint)track[3]).PointNr, ((GpsPoint)track[6]).PointNr });
 				GpsPoint pt = (GpsPoint)track[1];
 				Assert.Equal(47.560667, pt.Latitude, 6);
 				Assert.Equal(424.0, pt.Height, 6);
