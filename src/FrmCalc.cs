@@ -1308,8 +1308,9 @@ namespace Jasta
 
 			double d = _sinL1 * _sinL2 + _cosL1 * _cosL2 * _cosDistG;
 			// The central angle is kept in degrees. One degree is 60 nautical miles, or 111.12 km
-			// (60 × 1.852). Any other unit returns the angle in degrees.
-			d = Math.Acos(d) * 180 / Math.PI;
+			// (60 × 1.852). Any other unit returns the angle in degrees. Rounding can take the cosine
+			// of two equal points just above 1, which counts as 1.
+			d = Math.Acos(Math.Min(d, 1.0)) * 180 / Math.PI;
 			//
 			switch(unitLength)
 			{

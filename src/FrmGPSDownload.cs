@@ -271,7 +271,7 @@ namespace Jasta
 			string[] f = line.Substring(1, star - 1).Split(',');
 			if (f[0] == "GPRMC" && f.Length > 9 && f[2] == "A")
 			{
-				DateTime time = DateTime.ParseExact(f[9] + f[1].Substring(0, 6), "ddMMyyHHmmss", CultureInfo.InvariantCulture);
+				DateTime time = DateTime.ParseExact(f[9] + f[1].Substring(0, 6), "ddMMyyHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
 				GpsPoint pt = new GpsPoint(Degrees(f[3], f[4]), Degrees(f[5], f[6]), f[1] == ggaTime ? ggaHeight : 0, time);
 				arTrack.Add(pt);
 				rmcTime = f[1];

@@ -26,9 +26,6 @@ namespace Jasta
 					pt.DeltaS = FrmCalc.DistanceEllipsoid(ptPrev.Latitude, ptPrev.Lonitude, pt.Latitude, pt.Lonitude, Settings.UnitLength);
 				else
 					pt.DeltaS = FrmCalc.DistanceSphere(ptPrev.Latitude, ptPrev.Lonitude, pt.Latitude, pt.Lonitude, Settings.UnitLength);
-				// Acos of a value rounded just above 1 gives NaN for two equal positions.
-				if (double.IsNaN(pt.DeltaS))
-					pt.DeltaS = 0.0;
 				if (Settings.CalculatingTrue == 1)
 				{
 					double h = FrmCalc.ConvDistance(pt.Height - ptPrev.Height, UnitsLength.Meter, Settings.UnitLength);

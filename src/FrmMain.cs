@@ -1693,6 +1693,8 @@ namespace Jasta
 							avg = avg / avgCnt;
 						if (avgDvP > 0 && avgCntP > 0)
 							avgDvP = avgDvP / avgCntP;
+						if (avgDvM < 0 && avgCntM > 0)
+							avgDvM = avgDvM / avgCntM;
 						// The sensitivity factor k = 10 - (DetectErrors - 1) tightens as
 						// DetectErrors grows. For example, at DetectErrors 3, k = 8. A point is
 						// then flagged when its speed exceeds 3, exceeds 3 times the weighted
@@ -2329,7 +2331,7 @@ namespace Jasta
 			xmlWriter.WriteAttributeString("lat", gpsPoint.Latitude.ToString().Replace(",", "."));
 			xmlWriter.WriteAttributeString("lon", gpsPoint.Lonitude.ToString().Replace(",", "."));
 			xmlWriter.WriteElementString("ele",  gpsPoint.Height.ToString().Replace(",", "."));
-			xmlWriter.WriteElementString("time", gpsPoint.Time.ToString("yyyy-MM-ddTHH:mm:ssZ"));
+			xmlWriter.WriteElementString("time", gpsPoint.Time.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ"));
 			xmlWriter.WriteElementString("name", gpsPoint.Name);
 			if (gpsPoint.Sym.Length > 0)
 				xmlWriter.WriteElementString("sym", gpsPoint.Sym);
@@ -2342,7 +2344,7 @@ namespace Jasta
 			xmlWriter.WriteAttributeString("lat", gpsPoint.Latitude.ToString().Replace(",", "."));
 			xmlWriter.WriteAttributeString("lon", gpsPoint.Lonitude.ToString().Replace(",", "."));
 			xmlWriter.WriteElementString("ele",  gpsPoint.Height.ToString().Replace(",", "."));
-			xmlWriter.WriteElementString("time", gpsPoint.Time.ToString("yyyy-MM-ddTHH:mm:ssZ"));
+			xmlWriter.WriteElementString("time", gpsPoint.Time.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ"));
 
 			xmlWriter.WriteEndElement();
 		}
@@ -2496,7 +2498,7 @@ namespace Jasta
 					xmlWriter.WriteStartElement("Placemark");
 					xmlWriter.WriteAttributeString("name", pt.Name);
 					xmlWriter.WriteStartElement("TimeInstant");
-					xmlWriter.WriteAttributeString("timePosition", pt.Time.ToString("yyyy-MM-ddTHH:mm:ssZ"));
+					xmlWriter.WriteAttributeString("timePosition", pt.Time.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ"));
 					xmlWriter.WriteEndElement();
 					xmlWriter.WriteElementString("styleUrl", "#waypoint");
 					xmlWriter.WriteStartElement("Point");

@@ -555,16 +555,17 @@ namespace Jasta
 			PointF ptGps = pic.PointToGps(e.X, e.Y);
 			// The coord format receives eight arguments: decimal latitude, decimal longitude, then
 			// degrees, minutes and seconds for latitude and for longitude. Example: 47.5125 gives
-			// degrees 047, minutes floor(0.5125*60)=30, seconds floor(0.5125*3600 % 60)=45.
+			// degrees 047, minutes floor(0.5125*60)=30, seconds floor(0.5125*3600 % 60)=45, and
+			// -47.5125 gives -047, 30 and 45.
 			this.sbPanelCoord.Text = string.Format(	this.fmtStatusBarPanelCoord, 
 				ptGps.Y.ToString("000.00000"), 
 				ptGps.X.ToString("000.00000"),
-				Math.Floor( ptGps.Y).ToString("000"),
-				Math.Floor((ptGps.Y - Math.Floor( ptGps.Y))*60).ToString("00"),
-				Math.Floor((ptGps.Y - Math.Floor( ptGps.Y))*3600%60).ToString("00"),
-				Math.Floor(ptGps.X).ToString("000"),
-				Math.Floor((ptGps.X - Math.Floor( ptGps.X))*60).ToString("00"),
-				Math.Floor((ptGps.X - Math.Floor( ptGps.X))*3600%60).ToString("00"));
+				(ptGps.Y < 0 ? "-" : "") + Math.Floor(Math.Abs(ptGps.Y)).ToString("000"),
+				Math.Floor((Math.Abs(ptGps.Y) - Math.Floor(Math.Abs(ptGps.Y)))*60).ToString("00"),
+				Math.Floor((Math.Abs(ptGps.Y) - Math.Floor(Math.Abs(ptGps.Y)))*3600%60).ToString("00"),
+				(ptGps.X < 0 ? "-" : "") + Math.Floor(Math.Abs(ptGps.X)).ToString("000"),
+				Math.Floor((Math.Abs(ptGps.X) - Math.Floor(Math.Abs(ptGps.X)))*60).ToString("00"),
+				Math.Floor((Math.Abs(ptGps.X) - Math.Floor(Math.Abs(ptGps.X)))*3600%60).ToString("00"));
 		}
 		private void UpdateScaleGui()
 		{
@@ -719,27 +720,34 @@ namespace Jasta
 					GraphicsUnit.Pixel);
 				// Draw Track
 				pic.PaintTrack(
-					System.Drawing.Graphics.FromImage(imageOut),
+					g,
 					new System.Drawing.Point(
 					this.panelMap.DisplayRectangle.X,
 					this.panelMap.DisplayRectangle.Y));
 				// Draw mark flag
 				if(this.chkMark.Checked)
 					pic.PaintMark(
-						System.Drawing.Graphics.FromImage(imageOut),
+						g,
 						new System.Drawing.Point(
 						this.panelMap.DisplayRectangle.X,
 						this.panelMap.DisplayRectangle.Y));
 				// Draw waypoint flag
 				if(this.chkWaypoint.Checked)
 					pic.PaintWaypoints(
-						System.Drawing.Graphics.FromImage(imageOut),
+						g,
 						new System.Drawing.Point(
 						this.panelMap.DisplayRectangle.X,
 						this.panelMap.DisplayRectangle.Y));
+				g.Dispose();
 				// save result
-				imageOut.Save(saveFileDialog.FileName, formatImage );
-				imageOut.Dispose();
+				try
+				{
+					imageOut.Save(saveFileDialog.FileName, formatImage );
+				}
+				finally
+				{
+					imageOut.Dispose();
+				}
 			}
 		}
 
@@ -765,24 +773,25 @@ namespace Jasta
 				GraphicsUnit.Pixel);
 			// Draw Track
 			pic.PaintTrack(
-				System.Drawing.Graphics.FromImage(imageOut),
+				g,
 				new System.Drawing.Point(
 				this.panelMap.DisplayRectangle.X,
 				this.panelMap.DisplayRectangle.Y));
 			// Draw mark flag
 			if(this.chkMark.Checked)
 				pic.PaintMark(
-					System.Drawing.Graphics.FromImage(imageOut),
+					g,
 					new System.Drawing.Point(
 					this.panelMap.DisplayRectangle.X,
 					this.panelMap.DisplayRectangle.Y));
 			// Draw waypoint flag
 			if(this.chkWaypoint.Checked)
 				pic.PaintWaypoints(
-					System.Drawing.Graphics.FromImage(imageOut),
+					g,
 					new System.Drawing.Point(
 					this.panelMap.DisplayRectangle.X,
 					this.panelMap.DisplayRectangle.Y));
+			g.Dispose();
 			// copy to clipboard
 			DataObject oData = new DataObject();
 			// The bitmap is put on the clipboard and the data object is asked to stay after the

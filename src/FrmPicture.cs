@@ -84,6 +84,7 @@ namespace Jasta
 				path = path.Remove(path.Length - 4, 1);
 				size = gfx.MeasureString(path, btnImageFile.Font).ToSize();
 			}
+			gfx.Dispose();
 			
 			btnImageFile.Text = path;
 		}
@@ -138,48 +139,58 @@ namespace Jasta
 				Cursor cursUsed = Cursor.Current;
 				Cursor.Current = Cursors.WaitCursor;
 
-				// Bitmap laden
-				Image bm = Image.FromFile(imagePath);
-				// drehen
-				bm.RotateFlip(rotate);
-
-				// Bitmap skalieren
-				int zielb = this.pictureBox.Width;
-				// The image is scaled to fit the box while keeping its aspect ratio. The rotated
-				// size is used, because RotateFlip ran first. For a 400x300 box and a 1200x1600
-				// image, 300/1600 is below 400/1200, so the result is 225x300.
-				int zielh = this.pictureBox.Height;
-				if (Convert.ToDouble(this.pictureBox.Width) / Convert.ToDouble(bm.Size.Width) < Convert.ToDouble(this.pictureBox.Height) / Convert.ToDouble(bm.Size.Height)) // Breite is Mangelhaft
+				try
 				{
-					zielb = this.pictureBox.Width;
-					zielh = Convert.ToInt32(Convert.ToDouble(bm.Size.Height) * (Convert.ToDouble(this.pictureBox.Width) / Convert.ToDouble(bm.Size.Width)));
+					// Bitmap laden
+					Image bm = Image.FromFile(imagePath);
+					// drehen
+					bm.RotateFlip(rotate);
+
+					// Bitmap skalieren
+					int zielb = this.pictureBox.Width;
+					// The image is scaled to fit the box while keeping its aspect ratio. The rotated
+					// size is used, because RotateFlip ran first. For a 400x300 box and a 1200x1600
+					// image, 300/1600 is below 400/1200, so the result is 225x300.
+					int zielh = this.pictureBox.Height;
+					if (Convert.ToDouble(this.pictureBox.Width) / Convert.ToDouble(bm.Size.Width) < Convert.ToDouble(this.pictureBox.Height) / Convert.ToDouble(bm.Size.Height)) // Breite is Mangelhaft
+					{
+						zielb = this.pictureBox.Width;
+						zielh = Convert.ToInt32(Convert.ToDouble(bm.Size.Height) * (Convert.ToDouble(this.pictureBox.Width) / Convert.ToDouble(bm.Size.Width)));
+					}
+					else // Höhe is Mangelhaft
+					{ 
+						zielh = this.pictureBox.Height;
+						zielb = Convert.ToInt32(Convert.ToDouble(bm.Size.Width) * (Convert.ToDouble(this.pictureBox.Height) / Convert.ToDouble(bm.Size.Height)));
+					}
+					// A Bitmap needs positive sizes, and very thin images can round to 0.
+					if (zielh == 0)
+					{
+						zielh = 1;
+					}
+					if (zielb == 0)
+					{
+						zielb = 1;
+					}
+					Bitmap bm2 = new Bitmap(zielb, zielh);
+					Graphics g = Graphics.FromImage(bm2);
+					g.DrawImage(bm, 0, 0, bm2.Width, bm2.Height);
+					g.Dispose();
+
+					// Ergebnis ausgeben
+					pictureBox.Image = bm2;
+
+					// Image.FromFile keeps the file locked until the image is disposed. Only the
+					// scaled copy is kept.
+					bm.Dispose();
 				}
-				else // Höhe is Mangelhaft
-				{ 
-					zielh = this.pictureBox.Height;
-					zielb = Convert.ToInt32(Convert.ToDouble(bm.Size.Width) * (Convert.ToDouble(this.pictureBox.Height) / Convert.ToDouble(bm.Size.Height)));
-				}
-				// A Bitmap needs positive sizes, and very thin images can round to 0.
-				if (zielh == 0)
+				catch (Exception)
 				{
-					zielh = 1;
+					// An unreadable or corrupt file shows no image, and the rotate buttons stay off.
 				}
-				if (zielb == 0)
+				finally
 				{
-					zielb = 1;
+					Cursor.Current = cursUsed;
 				}
-				Bitmap bm2 = new Bitmap(zielb, zielh);
-				Graphics g = Graphics.FromImage(bm2);
-				g.DrawImage(bm, 0, 0, bm2.Width, bm2.Height);
-
-				// Ergebnis ausgeben
-				pictureBox.Image = bm2;
-
-				// Image.FromFile keeps the file locked until the image is disposed. Only the
-				// scaled copy is kept.
-				bm.Dispose();
-
-				Cursor.Current = cursUsed;
 			}
 
 			btnRotateLeft.Enabled = btnRotateRight.Enabled = !(pictureBox.Image == null);
@@ -665,6 +676,8 @@ namespace Jasta
 				if (dtTrack != DateTime.MinValue && MessageBox.Show(this, rm.GetString("ASK_SETFILETIME"), "Jasta", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					fi.LastWriteTime = dtTrack;
+					// The cached file list holds the old times, so it is read again.
+					UpdateDirectoryInfo();
 				}
 				
 				// This is set after the time change, so the label shows the new time.
@@ -682,7 +695,7 @@ namespace Jasta
 				// changes.
 				DateTime dt = dtTrack;
 				ImageDir=fd.SelectedPath;
-				if (dt >= DateTime.MinValue)
+				if (dt != DateTime.MinValue)
 				{
 					ShowImage(dt);
 				}
@@ -695,7 +708,7 @@ namespace Jasta
 			// The file list is rebuilt with or without subfolders, and the image is searched again
 			// for the same time.
 			UpdateDirectoryInfo();
-			if (dt >= DateTime.MinValue)
+			if (dt != DateTime.MinValue)
 			{
 				ShowImage(dt);
 			}

@@ -46,7 +46,7 @@ namespace Jasta
 		public struct NMHDR
 		{
 			public IntPtr hwndFrom;
-			public int idFrom;
+			public IntPtr idFrom;
 			public int code;
 		};
 

@@ -38,12 +38,13 @@ namespace Jasta
 			if(this.Image == null) {
                 Bitmap bmp = new Bitmap(100,100);
                 this.Image = Image.FromHbitmap(bmp.GetHbitmap(Color.White));
+                bmp.Dispose();
                 this.SizeMode= PictureBoxSizeMode.StretchImage;
 			}
 			this.arTrack = arTrack;
 			
 			if(this.arTrack != null) {
-				double sum = 0;
+				double sumSin = 0, sumCos = 0;
 				int n = 0;
 				this.maxSpeed = 0;
 				this.slMaxSpeedDirection.Clear();
@@ -64,15 +65,17 @@ namespace Jasta
 						}
 					}
 					if(gps.Speed > 0.5) {//calcolo la direzione dove velocità > 0.5 nodi, cioè quando sopra bordo, perchè tutta la barca dovrà essere sopra la linea
-						sum += gps.Direction;
+						sumSin += Math.Sin(gps.Direction * Math.PI / 180);
+						sumCos += Math.Cos(gps.Direction * Math.PI / 180);
 						n ++;
 					}
 				}
-				// If no point is faster than 0.5, or the moving headings add up to 0, Degree keeps
+				// If no point is faster than 0.5, or the moving headings cancel out, Degree keeps
 				// its previous value.
-				if(sum > 0 && n > 0) {
-					// Example: moving headings 80 and 100 average to 90, and adding 180 gives 270.
-					this.Degree = (int) Math.Round(sum/n,0);
+				if((sumSin != 0 || sumCos != 0) && n > 0) {
+					// The headings are averaged on the circle. Example: moving headings 80 and 100
+					// average to 90, and adding 180 gives 270; 350 and 10 average to 0.
+					this.Degree = (int) Math.Round(Math.Atan2(sumSin, sumCos) * 180 / Math.PI, 0);
 					//direzione delle boa di bolina  BA prendo solo le ricevitori sotto vento
 					this.Degree+= 180;
 					// Keeps Degree in 0..359.
@@ -108,6 +111,8 @@ namespace Jasta
                         m.RotateAt(float.Parse(i.ToString()), center);
                         p1.Transform(m);
                         e.Graphics.DrawPath(Pens.DarkBlue, p1);
+                        m.Dispose();
+                        p1.Dispose();
                     }		
 				//scrive le direzioni in gradi 	
 				Font f = new Font("Times New Roman", 8);
@@ -238,9 +243,9 @@ namespace Jasta
                     double speed = double.Parse(slMaxSpeedDirection.GetByIndex(i).ToString());//velocità
 					
                     GraphicsPath p1 = new GraphicsPath();
-                    // The spoke is built pointing up, with length speed / maxSpeed * R. Example:
-                    // speed 10, full scale 20 and R 100 give 50.
-                    PointF B = new PointF(center.X, (float)(center.Y - speed * (LINES_LENGTH / 2 - marginFromBorder) / maxSpeed));
+                    // The spoke is built pointing up, with length speed / maxSpeed * R, or 0 when
+                    // no point moved. Example: speed 10, full scale 20 and R 100 give 50.
+                    PointF B = new PointF(center.X, (float)(center.Y - (maxSpeed > 0 ? speed * (LINES_LENGTH / 2 - marginFromBorder) / maxSpeed : 0)));
                     p1.AddLine(center, B);
                     Matrix m = new Matrix();
                     // GDI+ rotates clockwise on screen for positive angles, matching compass
@@ -256,10 +261,13 @@ namespace Jasta
 					} else {
 						p.AddLine(center, p1.PathPoints[1]);
 					}
+					m.Dispose();
+					p1.Dispose();
 				}	
 				if(p.PointCount>0) {
 					e.Graphics.DrawCurve(Pens.Red, p.PathPoints);
 				}
+				p.Dispose();
 			}
 		}
 	}

@@ -30,7 +30,7 @@ namespace Jasta
 					Rectangle rect = sbdevent.Bounds;
 					SolidBrush brush = new SolidBrush(pan.ForeColor); 
 					rect.Width = width;
-					sbdevent.Graphics.FillRegion(brush, new System.Drawing.Region(rect));
+					sbdevent.Graphics.FillRectangle(brush, rect);
 					brush.Dispose();
 
 				}
@@ -44,6 +44,7 @@ namespace Jasta
 				drawFormat.Alignment = StringAlignment.Center;		
 				drawFormat.LineAlignment = StringAlignment.Center;
 				sbdevent.Graphics.DrawString(pan.Text, this.Font, Brushes.Black, new Rectangle(sbdevent.Bounds.X,sbdevent.Bounds.Y,sbdevent.Bounds.Width,sbdevent.Bounds.Height), drawFormat);
+				drawFormat.Dispose();
 			}
 			else
 			{

@@ -115,6 +115,7 @@ namespace Jasta
 		public void Remove(Form form)
 		{
 			this.windowList.Remove(form.GetHashCode());
+			form.Move -= new EventHandler(form_Move);
 		}
 		
 		#region Private methods

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -26,8 +27,11 @@ namespace Jasta.Tests
 			{
 				string path = Path.Combine(Path.GetDirectoryName(gpx), photos[i]);
 				Directory.CreateDirectory(Path.GetDirectoryName(path));
-				using (Bitmap bm = new Bitmap(40, 30))
-					bm.Save(path, ImageFormat.Jpeg);
+				if (photos[i].StartsWith("broken"))
+					File.WriteAllText(path, "no image");
+				else
+					using (Bitmap bm = new Bitmap(40, 30))
+						bm.Save(path, ImageFormat.Jpeg);
 				File.SetLastWriteTime(path, t.AddSeconds(int.Parse(photos[i + 1])));
 			}
 			TestUtil.Field<CheckBox>(main, "chkPicture").Checked = true;
@@ -53,6 +57,22 @@ namespace Jasta.Tests
 
 			pic.Close();
 			Assert.False(TestUtil.Field<CheckBox>(main, "chkPicture").Checked);
+			main.Close();
+		}
+
+		[Fact]
+		public void PhotoThatCannotBeReadShowsNoImage()
+		{
+			FrmPicture pic = null;
+			DateTime t;
+			FrmMain main = null;
+			Cursor cursor = Cursor.Current;
+			List<string> dialogs = TestUtil.CloseDialogs(delegate { main = OpenWithPhotos(out pic, out t, "broken.jpg", "20"); });
+			Assert.Empty(dialogs);
+			Assert.EndsWith("broken.jpg", TestUtil.Field<string>(pic, "imagePath"));
+			Assert.Null(TestUtil.Field<PictureBox>(pic, "pictureBox").Image);
+			Assert.False(TestUtil.Field<Button>(pic, "btnRotateLeft").Enabled);
+			Assert.Same(cursor, Cursor.Current);
 			main.Close();
 		}
 

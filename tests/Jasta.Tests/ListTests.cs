@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
 using System.Windows.Forms;
@@ -94,6 +96,35 @@ namespace Jasta.Tests
 		}
 
 		[Fact]
+		public void NotificationOfADeletedRowTakesOffItsSpeedBar()
+		{
+			FrmMain frm = OpenTrack(TwoTracks, 0);
+			ListView lv = TestUtil.Field<ListView>(frm, "lvPoint");
+			TestUtil.Call(lv, "UpdateSubItemSpeedProgressBars");
+			ProgressBar bar = (ProgressBar)lv.Items[1].Tag;
+			Assert.Contains(bar, lv.Controls.Cast<Control>());
+			// LVN_DELETEITEM for row 1 as Windows lays it out: hwndFrom and idFrom pointer-sized,
+			// then the code, then iItem at the next pointer boundary.
+			IntPtr nm = Marshal.AllocHGlobal(64);
+			try
+			{
+				for (int i = 0; i < 64; i += 4)
+					Marshal.WriteInt32(nm, i, 0);
+				Marshal.WriteIntPtr(nm, 0, lv.Handle);
+				Marshal.WriteInt32(nm, 2 * IntPtr.Size, -103);
+				Marshal.WriteInt32(nm, 3 * IntPtr.Size, 1);
+				TestUtil.Call(lv, "WndProc", Message.Create(lv.Handle, 0x004E, IntPtr.Zero, nm));
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(nm);
+			}
+			Assert.DoesNotContain(bar, lv.Controls.Cast<Control>());
+			Assert.True(bar.IsDisposed);
+			frm.Close();
+		}
+
+		[Fact]
 		public void DeletingAPointRecalculatesTheRowsAfterItAndTheTrip()
 		{
 			FrmMain frm = OpenTrack(TwoTracks, 2);
@@ -139,6 +170,19 @@ namespace Jasta.Tests
 				double trip = FrmCalc.DistanceSphere(lat(0), 8.2, lat(9), 8.2, UnitsLength.Kilometer);
 				Assert.Equal("Trip: " + trip.ToString("0.0000") + " km, " + (trip * 60 / 9).ToString("0.00") + " km/h",
 					TestUtil.Field<StatusBarPanel>(frm, "sbPanelTrip").Text);
+
+				// Slowing down from 26.7 km/h, a wild point and then 6.7 km/h: the step back from the
+				// wild point is a deceleration error too, so the point after it goes as well.
+				sb = new StringBuilder("<gpx version=\"1.0\" xmlns=\"http://www.topografix.com/GPX/1/0\"><trk><trkseg>");
+				double y = 47.56;
+				for (int i = 0; i < 11; i++)
+				{
+					sb.AppendFormat(CultureInfo.InvariantCulture, "<trkpt lat=\"{0}\" lon=\"8.2\"><time>2024-05-01T08:{1:00}:00Z</time></trkpt>", i == 6 ? y + 0.02 : y, i);
+					y += i < 6 ? 0.004 - 0.0005 * i : 0.001;
+				}
+				TestUtil.Call(frm, "OpenFile", TestUtil.TempCopy(sb.Append("</trkseg></trk></gpx>").ToString(), "slowing.gpx"));
+				track = TestUtil.Field<ArrayList>(frm, "arTrack");
+				Assert.Equal(new[] { 1, 2, 3, 4, 5, 9, 10, 11 }, track.Cast<GpsPoint>().Select(pt => pt.PointNr));
 			}
 			finally
 			{
@@ -222,11 +266,23 @@ namespace Jasta.Tests
 		}
 
 		[Fact]
-		public void SavedGpxOpensAgainWithOrderedBounds()
+		public void SavedGpxOpensAgainWithOrderedBoundsAndItsTimes()
 		{
+			// Times are read in the machine's zone, here one that is not UTC, and written in UTC.
+			string zone = Environment.GetEnvironmentVariable("TZ");
+			Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+			TimeZoneInfo.ClearCachedData();
 			FrmMain frm = OpenTrack(TwoTracks, 2);
 			string path = Path.Combine(Path.GetDirectoryName(TestUtil.TempCopy("", "x")), "saved.gpx");
-			TestUtil.Call(frm, "SaveGpx", path);
+			try
+			{
+				TestUtil.Call(frm, "SaveGpx", path);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("TZ", zone);
+				TimeZoneInfo.ClearCachedData();
+			}
 			frm.Close();
 
 			XmlDocument doc = new XmlDocument();
@@ -236,6 +292,7 @@ namespace Jasta.Tests
 			Assert.Equal("47.56", bounds.GetAttribute("minlat"));
 			Assert.Equal("8.205", bounds.GetAttribute("maxlon"));
 			Assert.Equal("8.191", bounds.GetAttribute("minlon"));
+			Assert.Equal("2024-05-01T08:00:00Z", doc.GetElementsByTagName("trkpt")[0]["time"].InnerText);
 
 			FrmMain again = OpenTrack(File.ReadAllText(path), 2);
 			Assert.Equal(5, TestUtil.Field<ArrayList>(again, "arTrack").Count);

@@ -82,6 +82,20 @@ namespace Jasta.Tests
 		}
 
 		[Fact]
+		public void SpeedWindowOfATrackThatNeverMovesDrawsNoSpoke()
+		{
+			FrmSpeed speed = new FrmSpeed(new ArrayList { new GpsPoint(0, 0, 0, DateTime.Today), new GpsPoint(0, 0, 0, DateTime.Today.AddMinutes(1)) });
+			PolarSpeedImage pic = TestUtil.Field<PolarSpeedImage>(speed, "pic");
+			using (Bitmap bmp = new Bitmap(pic.Width, pic.Height))
+			{
+				using (Graphics g = Graphics.FromImage(bmp))
+					TestUtil.Call(pic, "OnPaint", new PaintEventArgs(g, new Rectangle(Point.Empty, bmp.Size)));
+				Assert.Empty(Pixels(bmp, Color.Red));
+			}
+			speed.Dispose();
+		}
+
+		[Fact]
 		public void DateFilterThatEmptiesTheListClosesProfileAndUnchecksTheBox()
 		{
 			FrmMain frm = ListTests.OpenTrack(Gpx, 0);
