@@ -40,10 +40,10 @@ namespace Jasta
 		private bool firstTimeActivated = false;
 		private System.Drawing.Rectangle rectTopMost = Rectangle.Empty;
 		private bool showFrmGpsDownload = false;
-		private double minLatitude = 0.0;
-		private double maxLatitude = 999999;
-		private double minLonitude = 0.0;
-		private double maxLonitude = 999999;
+		private double maxLatitude = 0.0;
+		private double minLatitude = 999999;
+		private double maxLonitude = 0.0;
+		private double minLonitude = 999999;
 		private bool invalidateSelection = false;
 		private LvTool lvTool = null;
 		private Point mapLocation = Point.Empty;
@@ -1454,10 +1454,10 @@ namespace Jasta
 			lvPoint.Items.Clear();
 			arTrack.Clear();
 			MaxSpeed = 0.0;
-			minLatitude  = -999999;
-			maxLatitude  =  999999;
-			minLonitude  = -999999;
-			maxLonitude  =  999999;
+			maxLatitude  = -999999;
+			minLatitude  =  999999;
+			maxLonitude  = -999999;
+			minLonitude  =  999999;
 			sbPanelTrip.Text = String.Format(fmtPanelTrip, "-", "-");
 			sbPanelSelection.Text = String.Format(fmtPanelSelection, "-", "-");
 			DateTime date1 = DateTime.MinValue;
@@ -1837,14 +1837,14 @@ namespace Jasta
 			}
 			// Starting from the ±999999 values set in LoadList, these comparisons record the track
 			// extremes as each point is added.
-			if (gpsPt.Latitude > minLatitude)
-				minLatitude = gpsPt.Latitude;
-			if (gpsPt.Latitude < maxLatitude)
+			if (gpsPt.Latitude > maxLatitude)
 				maxLatitude = gpsPt.Latitude;
-			if (gpsPt.Lonitude > minLonitude)
-				minLonitude = gpsPt.Lonitude;
-			if (gpsPt.Lonitude < maxLonitude)
+			if (gpsPt.Latitude < minLatitude)
+				minLatitude = gpsPt.Latitude;
+			if (gpsPt.Lonitude > maxLonitude)
 				maxLonitude = gpsPt.Lonitude;
+			if (gpsPt.Lonitude < minLonitude)
+				minLonitude = gpsPt.Lonitude;
 			UpdateItem(it);
 			return it;
 		}
@@ -2124,8 +2124,8 @@ namespace Jasta
 					// Without a map file, the map bounds are derived from the track extremes
 					// widened by 5 % of the span on each side. For example, a latitude span of 0.2
 					// widens each edge by 0.01.
-					frmMap.LoadMap("", new PointF(float.Parse((maxLonitude - Math.Abs(maxLonitude-minLonitude)/100*5).ToString()), float.Parse((minLatitude + Math.Abs(maxLatitude-minLatitude)/100*5).ToString())), 
-						new PointF(float.Parse((minLonitude + Math.Abs(maxLonitude-minLonitude)/100*5).ToString()), float.Parse((maxLatitude - Math.Abs(maxLatitude-minLatitude)/100*5).ToString())));
+					frmMap.LoadMap("", new PointF(float.Parse((minLonitude - Math.Abs(minLonitude-maxLonitude)/100*5).ToString()), float.Parse((maxLatitude + Math.Abs(minLatitude-maxLatitude)/100*5).ToString())), 
+						new PointF(float.Parse((maxLonitude + Math.Abs(minLonitude-maxLonitude)/100*5).ToString()), float.Parse((minLatitude - Math.Abs(minLatitude-maxLatitude)/100*5).ToString())));
 				} else
 				{
 					frmMap.LoadMap(Settings.Map, Settings.MapTopLeft, Settings.MapBottomRight);
@@ -2363,10 +2363,10 @@ namespace Jasta
 
 			//Header
 			xmlWriter.WriteStartElement("bounds");
-			xmlWriter.WriteAttributeString("maxlat", minLatitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("minlon", maxLonitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("minlat", maxLatitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("maxlon", minLonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("maxlat", maxLatitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("minlon", minLonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("minlat", minLatitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("maxlon", maxLonitude.ToString().Replace(",", "."));
 			xmlWriter.WriteEndElement();
 			
 			//Waypoints
@@ -2471,8 +2471,8 @@ namespace Jasta
 			xmlWriter.WriteStartElement("LookAt");
 			// The view centres on the middle of the track, or on the first selected point when
 			// there is one.
-			double lon = minLonitude + (maxLonitude - minLonitude) / 2;
-			double lat = minLatitude + (maxLatitude - minLatitude) / 2;
+			double lon = maxLonitude + (minLonitude - maxLonitude) / 2;
+			double lat = maxLatitude + (minLatitude - maxLatitude) / 2;
 			if (lvPoint.SelectedItems.Count > 0)
 			{
 				GpsPoint pt = arTrack[lvPoint.SelectedItems[0].Index] as GpsPoint;
