@@ -23,9 +23,9 @@ namespace Jasta
 				GpsPoint ptPrev = arTrack[it.Index - 1] as GpsPoint;
 				pt.DeltaT = pt.Time - ptPrev.Time;
 				if (Settings.CalculatingModel == 1)
-					pt.DeltaS = FrmCalc.DistanceEllipsoid(ptPrev.Latitude, ptPrev.Lonitude, pt.Latitude, pt.Lonitude, Settings.UnitLength);
+					pt.DeltaS = FrmCalc.DistanceEllipsoid(ptPrev.Latitude, ptPrev.Longitude, pt.Latitude, pt.Longitude, Settings.UnitLength);
 				else
-					pt.DeltaS = FrmCalc.DistanceSphere(ptPrev.Latitude, ptPrev.Lonitude, pt.Latitude, pt.Lonitude, Settings.UnitLength);
+					pt.DeltaS = FrmCalc.DistanceSphere(ptPrev.Latitude, ptPrev.Longitude, pt.Latitude, pt.Longitude, Settings.UnitLength);
 				if (Settings.CalculatingTrue == 1)
 				{
 					double h = FrmCalc.ConvDistance(pt.Height - ptPrev.Height, UnitsLength.Meter, Settings.UnitLength);
@@ -41,7 +41,7 @@ namespace Jasta
 						ptPrev.Time, pt.Time);
 				}
 				pt.DeltaV = pt.Speed - ptPrev.Speed;
-				pt.Direction = FrmCalc.Direction(ptPrev.Latitude, ptPrev.Lonitude, pt.Latitude, pt.Lonitude);
+				pt.Direction = FrmCalc.Direction(ptPrev.Latitude, ptPrev.Longitude, pt.Latitude, pt.Longitude);
 			}
 			if (pt.Speed > MaxSpeed)
 				MaxSpeed = pt.Speed;
@@ -60,7 +60,7 @@ namespace Jasta
 					break;
 			}
 			it.SubItems[chLat.Index].Text = pt.Latitude.ToString("0.000000");
-			it.SubItems[chLon.Index].Text = pt.Lonitude.ToString("0.000000");
+			it.SubItems[chLon.Index].Text = pt.Longitude.ToString("0.000000");
 			it.SubItems[chHeight.Index].Text = pt.Height.ToString("0.0");
 			it.SubItems[chDist.Index].Text = pt.DistanceTrack.ToString("0.0000");
 			it.SubItems[chSpeed.Index].Text = pt.Speed.ToString("0.00");

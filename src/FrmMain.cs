@@ -42,8 +42,8 @@ namespace Jasta
 		private bool showFrmGpsDownload = false;
 		private double maxLatitude = 0.0;
 		private double minLatitude = 999999;
-		private double maxLonitude = 0.0;
-		private double minLonitude = 999999;
+		private double maxLongitude = 0.0;
+		private double minLongitude = 999999;
 		private bool invalidateSelection = false;
 		private LvTool lvTool = null;
 		private Point mapLocation = Point.Empty;
@@ -1456,8 +1456,8 @@ namespace Jasta
 			MaxSpeed = 0.0;
 			maxLatitude  = -999999;
 			minLatitude  =  999999;
-			maxLonitude  = -999999;
-			minLonitude  =  999999;
+			maxLongitude  = -999999;
+			minLongitude  =  999999;
 			sbPanelTrip.Text = String.Format(fmtPanelTrip, "-", "-");
 			sbPanelSelection.Text = String.Format(fmtPanelSelection, "-", "-");
 			DateTime date1 = DateTime.MinValue;
@@ -1578,14 +1578,14 @@ namespace Jasta
 												// These are rates of change per second, multiplied
 												// below by the elapsed offset i * Intervall.
 												double vLat = (pt2.Latitude  - pt1.Latitude)  / ts.TotalSeconds;
-												double vLon = (pt2.Lonitude - pt1.Lonitude) / ts.TotalSeconds;
+												double vLon = (pt2.Longitude - pt1.Longitude) / ts.TotalSeconds;
 												double vHei = (pt2.Height    - pt1.Height)    / ts.TotalSeconds;
 												int i = 1;
 												while (ts.TotalSeconds > Settings.Intervall)
 												{								
-													GpsPoint ptIns = new GpsPoint(pt1.Latitude, pt1.Lonitude, pt1.Height, pt1.Time);
+													GpsPoint ptIns = new GpsPoint(pt1.Latitude, pt1.Longitude, pt1.Height, pt1.Time);
 													ptIns.Latitude  = ptIns.Latitude  + vLat * i * Settings.Intervall;
-													ptIns.Lonitude = ptIns.Lonitude + vLon * i * Settings.Intervall;
+													ptIns.Longitude = ptIns.Longitude + vLon * i * Settings.Intervall;
 													ptIns.Height    = ptIns.Height    + vHei * i * Settings.Intervall;
 													ptIns.Time      = ptIns.Time.Add(new TimeSpan(0, 0, 0, i * Settings.Intervall, 0));
 													ptIns.TrackNr = t;
@@ -1841,10 +1841,10 @@ namespace Jasta
 				maxLatitude = gpsPt.Latitude;
 			if (gpsPt.Latitude < minLatitude)
 				minLatitude = gpsPt.Latitude;
-			if (gpsPt.Lonitude > maxLonitude)
-				maxLonitude = gpsPt.Lonitude;
-			if (gpsPt.Lonitude < minLonitude)
-				minLonitude = gpsPt.Lonitude;
+			if (gpsPt.Longitude > maxLongitude)
+				maxLongitude = gpsPt.Longitude;
+			if (gpsPt.Longitude < minLongitude)
+				minLongitude = gpsPt.Longitude;
 			UpdateItem(it);
 			return it;
 		}
@@ -1951,11 +1951,11 @@ namespace Jasta
 			{
 				GpsPoint pt  = arTrack[lvPoint.SelectedItems[0].Index] as GpsPoint;
 				lat1 = pt.Latitude;
-				lon1 = pt.Lonitude;
+				lon1 = pt.Longitude;
 				dt1  = pt.Time;
 				GpsPoint pt2 = arTrack[lvPoint.SelectedItems[lvPoint.SelectedItems.Count-1].Index] as GpsPoint;
 				lat2 = pt2.Latitude;
-				lon2 = pt2.Lonitude;
+				lon2 = pt2.Longitude;
 				dt2  = pt2.Time;
 			}
 			FrmCalc frmCalc = new FrmCalc(lat1, lon1, lat2, lon2, dt1, dt2);
@@ -2124,8 +2124,8 @@ namespace Jasta
 					// Without a map file, the map bounds are derived from the track extremes
 					// widened by 5 % of the span on each side. For example, a latitude span of 0.2
 					// widens each edge by 0.01.
-					frmMap.LoadMap("", new PointF(float.Parse((minLonitude - Math.Abs(minLonitude-maxLonitude)/100*5).ToString()), float.Parse((maxLatitude + Math.Abs(minLatitude-maxLatitude)/100*5).ToString())), 
-						new PointF(float.Parse((maxLonitude + Math.Abs(minLonitude-maxLonitude)/100*5).ToString()), float.Parse((minLatitude - Math.Abs(minLatitude-maxLatitude)/100*5).ToString())));
+					frmMap.LoadMap("", new PointF(float.Parse((minLongitude - Math.Abs(minLongitude-maxLongitude)/100*5).ToString()), float.Parse((maxLatitude + Math.Abs(minLatitude-maxLatitude)/100*5).ToString())), 
+						new PointF(float.Parse((maxLongitude + Math.Abs(minLongitude-maxLongitude)/100*5).ToString()), float.Parse((minLatitude - Math.Abs(minLatitude-maxLatitude)/100*5).ToString())));
 				} else
 				{
 					frmMap.LoadMap(Settings.Map, Settings.MapTopLeft, Settings.MapBottomRight);
@@ -2329,7 +2329,7 @@ namespace Jasta
 		{
 			xmlWriter.WriteStartElement("wpt");
 			xmlWriter.WriteAttributeString("lat", gpsPoint.Latitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("lon", gpsPoint.Lonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("lon", gpsPoint.Longitude.ToString().Replace(",", "."));
 			xmlWriter.WriteElementString("ele",  gpsPoint.Height.ToString().Replace(",", "."));
 			xmlWriter.WriteElementString("time", gpsPoint.Time.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ"));
 			xmlWriter.WriteElementString("name", gpsPoint.Name);
@@ -2342,7 +2342,7 @@ namespace Jasta
 		{
 			xmlWriter.WriteStartElement("trkpt");
 			xmlWriter.WriteAttributeString("lat", gpsPoint.Latitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("lon", gpsPoint.Lonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("lon", gpsPoint.Longitude.ToString().Replace(",", "."));
 			xmlWriter.WriteElementString("ele",  gpsPoint.Height.ToString().Replace(",", "."));
 			xmlWriter.WriteElementString("time", gpsPoint.Time.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ"));
 
@@ -2364,9 +2364,9 @@ namespace Jasta
 			//Header
 			xmlWriter.WriteStartElement("bounds");
 			xmlWriter.WriteAttributeString("maxlat", maxLatitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("minlon", minLonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("minlon", minLongitude.ToString().Replace(",", "."));
 			xmlWriter.WriteAttributeString("minlat", minLatitude.ToString().Replace(",", "."));
-			xmlWriter.WriteAttributeString("maxlon", maxLonitude.ToString().Replace(",", "."));
+			xmlWriter.WriteAttributeString("maxlon", maxLongitude.ToString().Replace(",", "."));
 			xmlWriter.WriteEndElement();
 			
 			//Waypoints
@@ -2471,12 +2471,12 @@ namespace Jasta
 			xmlWriter.WriteStartElement("LookAt");
 			// The view centres on the middle of the track, or on the first selected point when
 			// there is one.
-			double lon = maxLonitude + (minLonitude - maxLonitude) / 2;
+			double lon = maxLongitude + (minLongitude - maxLongitude) / 2;
 			double lat = maxLatitude + (minLatitude - maxLatitude) / 2;
 			if (lvPoint.SelectedItems.Count > 0)
 			{
 				GpsPoint pt = arTrack[lvPoint.SelectedItems[0].Index] as GpsPoint;
-				lon = pt.Lonitude;
+				lon = pt.Longitude;
 				lat = pt.Latitude;
 			}
 			xmlWriter.WriteElementString("longitude", lon.ToString().Replace(",", "."));
@@ -2502,7 +2502,7 @@ namespace Jasta
 					xmlWriter.WriteEndElement();
 					xmlWriter.WriteElementString("styleUrl", "#waypoint");
 					xmlWriter.WriteStartElement("Point");
-					xmlWriter.WriteAttributeString("coordinates", pt.Lonitude.ToString().Replace(",", ".") + "," + pt.Latitude.ToString().Replace(",", ".") + "," + pt.Height.ToString().Replace(",", "."));
+					xmlWriter.WriteAttributeString("coordinates", pt.Longitude.ToString().Replace(",", ".") + "," + pt.Latitude.ToString().Replace(",", ".") + "," + pt.Height.ToString().Replace(",", "."));
 					xmlWriter.WriteEndElement();
 					xmlWriter.WriteEndElement();//Placemark
 				}
@@ -2553,7 +2553,7 @@ namespace Jasta
 							xmlWriter.WriteElementString("altitudeMode", "clampToGround");
 						}
 
-						detail += pt.Lonitude.ToString().Replace(",", ".");
+						detail += pt.Longitude.ToString().Replace(",", ".");
 						detail += ",";
 						detail += pt.Latitude.ToString().Replace(",", ".");
 						detail += ",";

@@ -91,21 +91,21 @@ namespace Jasta
 			// outside the image.
 			if(IsPointOnMap(gpsPoint)) // bild gross genug?
 			{
-				Point ptScroll = pic.GpsToPoint( gpsPoint.Lonitude, gpsPoint.Latitude);
+				Point ptScroll = pic.GpsToPoint( gpsPoint.Longitude, gpsPoint.Latitude);
 				this.panelMap.ScrollToPoint( ptScroll);
 			}
 		}
 		public bool IsPointVisible( GpsPoint gpsPoint)
 		{
-			Point ptScroll = pic.GpsToPoint( gpsPoint.Lonitude, gpsPoint.Latitude);
+			Point ptScroll = pic.GpsToPoint( gpsPoint.Longitude, gpsPoint.Latitude);
 			return this.panelMap.IsPointVisible( ptScroll);
 		}
 		public bool IsPointOnMap(GpsPoint gpsPoint)
 		{
 			// Latitude grows upward, so the top-left corner holds the larger latitude and the
 			// bottom-right the smaller.
-			return (gpsPoint.Lonitude>=this.pic.CoordTopLeft.X && 
-				gpsPoint.Lonitude<=this.pic.CoordBottomRight.X &&
+			return (gpsPoint.Longitude>=this.pic.CoordTopLeft.X && 
+				gpsPoint.Longitude<=this.pic.CoordBottomRight.X &&
 				gpsPoint.Latitude<=this.pic.CoordTopLeft.Y &&
 				gpsPoint.Latitude>=this.pic.CoordBottomRight.Y		);
 		}

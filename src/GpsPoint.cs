@@ -11,7 +11,7 @@ namespace Jasta
 		public int SegmentNr;
 		public int PointNr;
 		public double Latitude;
-		public double Lonitude;
+		public double Longitude;
 		public double Height;
 		public DateTime Time;
 		public double Direction;
@@ -25,10 +25,10 @@ namespace Jasta
 		public string Sym;
 		private bool empty;
 
-		public GpsPoint(double latitude, double lonitude, double height, DateTime time)
+		public GpsPoint(double latitude, double longitude, double height, DateTime time)
 		{
 			Latitude = latitude;
-			Lonitude = lonitude;
+			Longitude = longitude;
 			Height = height;
 			Time = time;
 			Name = "";

@@ -113,7 +113,7 @@ namespace Jasta
 
 		private Point ToPixel(GpsPoint pt, Point offset)
 		{
-			Point p = GpsToPoint(pt.Lonitude, pt.Latitude);
+			Point p = GpsToPoint(pt.Longitude, pt.Latitude);
 			p.Offset(offset.X, offset.Y);
 			return p;
 		}

@@ -59,7 +59,7 @@ namespace Jasta.Tests
 			Assert.Equal(2, track.Count);
 			GpsPoint pt = (GpsPoint)track[1];
 			Assert.Equal(-33.5, pt.Latitude, 5);
-			Assert.Equal(-70.25, pt.Lonitude, 5);
+			Assert.Equal(-70.25, pt.Longitude, 5);
 			Assert.Equal(12.5, pt.Height, 5);
 			Assert.Equal(DateTime.Parse("2024-05-01T10:00:30Z"), pt.Time);
 			Assert.Equal(48.137154, ((GpsPoint)track[0]).Latitude, 5);

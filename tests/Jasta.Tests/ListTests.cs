@@ -246,7 +246,7 @@ namespace Jasta.Tests
 				Assert.Equal(7, track.Count);
 				Assert.Equal(new DateTime(2024, 5, 1, 8, 0, 40), ((GpsPoint)track[2]).Time.ToUniversalTime());
 				Assert.Equal(new DateTime(2024, 5, 1, 8, 1, 0), ((GpsPoint)track[3]).Time.ToUniversalTime());
-				Assert.Equal(8.203, ((GpsPoint)track[3]).Lonitude, 9);
+				Assert.Equal(8.203, ((GpsPoint)track[3]).Longitude, 9);
 				Assert.Equal(new DateTime(2024, 5, 1, 8, 2, 0), ((GpsPoint)track[6]).Time.ToUniversalTime());
 				// A recorded point takes the number after the filled points before it.
 				Assert.Equal(new[] { 4, 7 }, new[] { ((GpsPoint)track[3]).PointNr, ((GpsPoint)track[6]).PointNr });
@@ -254,7 +254,7 @@ namespace Jasta.Tests
 				Assert.Equal(47.560667, pt.Latitude, 6);
 				Assert.Equal(424.0, pt.Height, 6);
 				// The height difference counts in the distance.
-				double flat = FrmCalc.DistanceSphere(47.560, 8.200, pt.Latitude, pt.Lonitude, UnitsLength.Kilometer);
+				double flat = FrmCalc.DistanceSphere(47.560, 8.200, pt.Latitude, pt.Longitude, UnitsLength.Kilometer);
 				Assert.Equal(Math.Sqrt(flat * flat + 0.004 * 0.004), pt.DistanceTrack, 9);
 			}
 			finally
