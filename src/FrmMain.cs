@@ -33,8 +33,8 @@ namespace Jasta
 		private FrmProfile frmProfile = null;
 		private FrmPicture frmPicture = null;
 		public double MaxSpeed = 0.0;
-		private string colHeaderDistanceUnformated = "";
-		private string colHeaderSpeedUnformated = "";
+		private string colHeaderDistanceUnformatted = "";
+		private string colHeaderSpeedUnformatted = "";
 		private string fmtPanelSelection = "";
 		private string fmtPanelTrip = "";
 		private bool firstTimeActivated = false;
@@ -136,8 +136,8 @@ namespace Jasta
 
 			// The raw header texts keep their unit placeholders, so SetUnits can replace them
 			// again after every unit change.
-			colHeaderDistanceUnformated = chDist.Text;
-			colHeaderSpeedUnformated = chSpeed.Text;
+			colHeaderDistanceUnformatted = chDist.Text;
+			colHeaderSpeedUnformatted = chSpeed.Text;
 
 			FrmOpt frmOpt = new FrmOpt();
 			Settings.Intervall        = frmOpt.Intervall;
@@ -169,8 +169,8 @@ namespace Jasta
 		public void SetUnits(UnitsSpeed unitSpeed)
 		{
 			Settings.UnitSpeed = unitSpeed;
-			lvPoint.Columns[chDist.Index].Text = colHeaderDistanceUnformated.Replace("<ul>", JastaSettings.ToString(Settings.UnitLength));
-			lvPoint.Columns[chSpeed.Index].Text = colHeaderSpeedUnformated.Replace("<ul>/<ut>", JastaSettings.ToString(Settings.UnitSpeed));
+			lvPoint.Columns[chDist.Index].Text = colHeaderDistanceUnformatted.Replace("<ul>", JastaSettings.ToString(Settings.UnitLength));
+			lvPoint.Columns[chSpeed.Index].Text = colHeaderSpeedUnformatted.Replace("<ul>/<ut>", JastaSettings.ToString(Settings.UnitSpeed));
 		}
 		
 		/// <summary>

@@ -24,7 +24,7 @@ namespace Jasta
 		private System.Windows.Forms.Button btnCopy;
 		private System.Windows.Forms.CheckBox chkWaypoint;
 		private System.Windows.Forms.CheckBox checkFindPos;
-		private System.Windows.Forms.CheckBox checkMeassure;
+		private System.Windows.Forms.CheckBox checkMeasure;
 		private System.Windows.Forms.Button btnColor;
 		private System.ComponentModel.IContainer components;
 
@@ -41,14 +41,14 @@ namespace Jasta
 			this.fmtStatusBarPanelCoord = this.sbPanelCoord.Text;
 			this.sbPanelCoord.Text = "";
 		}
-		public void LoadMap( string path, PointF cordTopLeft, PointF cordBottomRight)
+		public void LoadMap( string path, PointF coordTopLeft, PointF coordBottomRight)
 		{
 			Cursor oldCursor = Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 			this.sbPanelCoord.Text = "Loading " + path + "...";
 			// Lets the status text and wait cursor paint before the blocking load starts.
 			Application.DoEvents();
-			this.pic.LoadMap( path, cordTopLeft, cordBottomRight);
+			this.pic.LoadMap( path, coordTopLeft, coordBottomRight);
 			this.sbPanelCoord.Text = "";
 			this.UpdateScaleGui();
 			Cursor.Current = oldCursor;
@@ -147,7 +147,7 @@ namespace Jasta
 			this.btnCopy = new System.Windows.Forms.Button();
 			this.chkWaypoint = new System.Windows.Forms.CheckBox();
 			this.checkFindPos = new System.Windows.Forms.CheckBox();
-			this.checkMeassure = new System.Windows.Forms.CheckBox();
+			this.checkMeasure = new System.Windows.Forms.CheckBox();
 			this.btnColor = new System.Windows.Forms.Button();
 			this.panelMap.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.sbPanelScale)).BeginInit();
@@ -457,32 +457,32 @@ namespace Jasta
 			this.checkFindPos.Visible = ((bool)(resources.GetObject("checkFindPos.Visible")));
 			this.checkFindPos.CheckedChanged += new System.EventHandler(this.checkFindPos_CheckedChanged);
 			// 
-			// checkMeassure
+			// checkMeasure
 			// 
-			this.checkMeassure.AccessibleDescription = resources.GetString("checkMeassure.AccessibleDescription");
-			this.checkMeassure.AccessibleName = resources.GetString("checkMeassure.AccessibleName");
-			this.checkMeassure.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("checkMeassure.Anchor")));
-			this.checkMeassure.Appearance = ((System.Windows.Forms.Appearance)(resources.GetObject("checkMeassure.Appearance")));
-			this.checkMeassure.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("checkMeassure.BackgroundImage")));
-			this.checkMeassure.CheckAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("checkMeassure.CheckAlign")));
-			this.checkMeassure.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("checkMeassure.Dock")));
-			this.checkMeassure.Enabled = ((bool)(resources.GetObject("checkMeassure.Enabled")));
-			this.checkMeassure.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("checkMeassure.FlatStyle")));
-			this.checkMeassure.Font = ((System.Drawing.Font)(resources.GetObject("checkMeassure.Font")));
-			this.checkMeassure.Image = ((System.Drawing.Image)(resources.GetObject("checkMeassure.Image")));
-			this.checkMeassure.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("checkMeassure.ImageAlign")));
-			this.checkMeassure.ImageIndex = ((int)(resources.GetObject("checkMeassure.ImageIndex")));
-			this.checkMeassure.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("checkMeassure.ImeMode")));
-			this.checkMeassure.Location = ((System.Drawing.Point)(resources.GetObject("checkMeassure.Location")));
-			this.checkMeassure.Name = "checkMeassure";
-			this.checkMeassure.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("checkMeassure.RightToLeft")));
-			this.checkMeassure.Size = ((System.Drawing.Size)(resources.GetObject("checkMeassure.Size")));
-			this.checkMeassure.TabIndex = ((int)(resources.GetObject("checkMeassure.TabIndex")));
-			this.checkMeassure.Text = resources.GetString("checkMeassure.Text");
-			this.checkMeassure.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("checkMeassure.TextAlign")));
-			this.toolTip.SetToolTip(this.checkMeassure, resources.GetString("checkMeassure.ToolTip"));
-			this.checkMeassure.Visible = ((bool)(resources.GetObject("checkMeassure.Visible")));
-			this.checkMeassure.CheckedChanged += new System.EventHandler(this.checkMeassure_CheckedChanged);
+			this.checkMeasure.AccessibleDescription = resources.GetString("checkMeasure.AccessibleDescription");
+			this.checkMeasure.AccessibleName = resources.GetString("checkMeasure.AccessibleName");
+			this.checkMeasure.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("checkMeasure.Anchor")));
+			this.checkMeasure.Appearance = ((System.Windows.Forms.Appearance)(resources.GetObject("checkMeasure.Appearance")));
+			this.checkMeasure.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("checkMeasure.BackgroundImage")));
+			this.checkMeasure.CheckAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("checkMeasure.CheckAlign")));
+			this.checkMeasure.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("checkMeasure.Dock")));
+			this.checkMeasure.Enabled = ((bool)(resources.GetObject("checkMeasure.Enabled")));
+			this.checkMeasure.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("checkMeasure.FlatStyle")));
+			this.checkMeasure.Font = ((System.Drawing.Font)(resources.GetObject("checkMeasure.Font")));
+			this.checkMeasure.Image = ((System.Drawing.Image)(resources.GetObject("checkMeasure.Image")));
+			this.checkMeasure.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("checkMeasure.ImageAlign")));
+			this.checkMeasure.ImageIndex = ((int)(resources.GetObject("checkMeasure.ImageIndex")));
+			this.checkMeasure.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("checkMeasure.ImeMode")));
+			this.checkMeasure.Location = ((System.Drawing.Point)(resources.GetObject("checkMeasure.Location")));
+			this.checkMeasure.Name = "checkMeasure";
+			this.checkMeasure.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("checkMeasure.RightToLeft")));
+			this.checkMeasure.Size = ((System.Drawing.Size)(resources.GetObject("checkMeasure.Size")));
+			this.checkMeasure.TabIndex = ((int)(resources.GetObject("checkMeasure.TabIndex")));
+			this.checkMeasure.Text = resources.GetString("checkMeasure.Text");
+			this.checkMeasure.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("checkMeasure.TextAlign")));
+			this.toolTip.SetToolTip(this.checkMeasure, resources.GetString("checkMeasure.ToolTip"));
+			this.checkMeasure.Visible = ((bool)(resources.GetObject("checkMeasure.Visible")));
+			this.checkMeasure.CheckedChanged += new System.EventHandler(this.checkMeasure_CheckedChanged);
 			// 
 			// btnColor
 			// 
@@ -523,7 +523,7 @@ namespace Jasta
 			this.Controls.Add(this.checkFindPos);
 			this.Controls.Add(this.chkWaypoint);
 			this.Controls.Add(this.chkMark);
-			this.Controls.Add(this.checkMeassure);
+			this.Controls.Add(this.checkMeasure);
 			this.Controls.Add(this.btnCopy);
 			this.Controls.Add(this.btnSave);
 			this.Controls.Add(this.btnScaleOrg);
@@ -624,15 +624,15 @@ namespace Jasta
 			this.pic.Invalidate();
 		}
 
-		private void checkMeassure_CheckedChanged(object sender, System.EventArgs e)
+		private void checkMeasure_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// Only a change made by the user, while the box has focus, switches the mode; the
 			// programmatic Checked changes below fire this handler on the other box without focus
 			// and are ignored, which keeps the two boxes exclusive without recursion.
-			if(this.checkMeassure.Focused)
+			if(this.checkMeasure.Focused)
 			{
-				this.pic.SetMouseMode(MapImage.MouseMode.meassureDistance);
-				this.checkMeassure.Checked = true;
+				this.pic.SetMouseMode(MapImage.MouseMode.measureDistance);
+				this.checkMeasure.Checked = true;
 				this.checkFindPos.Checked = false;
 			}
 		}
@@ -645,7 +645,7 @@ namespace Jasta
 			{
 				this.pic.SetMouseMode(MapImage.MouseMode.findTrackPoint);
 				this.checkFindPos.Checked = true;
-				this.checkMeassure.Checked = false;
+				this.checkMeasure.Checked = false;
 			}
 		}
 

@@ -12,7 +12,7 @@ namespace Jasta
 	/// </summary>
 	public class MapImage : PictureBox
 	{
-		public enum MouseMode { meassureDistance, findTrackPoint }
+		public enum MouseMode { measureDistance, findTrackPoint }
 		public bool PaintMarkCross;
 		public bool PaintWaypointFlag;
 		public PointF CoordTopLeft { get; private set; }
@@ -208,7 +208,7 @@ namespace Jasta
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
-			if (mouseMode == MouseMode.meassureDistance)
+			if (mouseMode == MouseMode.measureDistance)
 			{
 				measureFrom = measureTo = PointToGps(e.X, e.Y);
 				Invalidate();
@@ -234,7 +234,7 @@ namespace Jasta
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
-			if (mouseMode == MouseMode.meassureDistance && e.Button == MouseButtons.Left)
+			if (mouseMode == MouseMode.measureDistance && e.Button == MouseButtons.Left)
 			{
 				measureTo = PointToGps(e.X, e.Y);
 				Invalidate();

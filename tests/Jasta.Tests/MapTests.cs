@@ -110,7 +110,7 @@ namespace Jasta.Tests
 		{
 			MapImage pic;
 			FrmMap map = NewMap(out pic);
-			pic.SetMouseMode(MapImage.MouseMode.meassureDistance);
+			pic.SetMouseMode(MapImage.MouseMode.measureDistance);
 			TestUtil.Call(pic, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 500, 900, 0));
 			TestUtil.Call(pic, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 600, 900, 0));
 			Bitmap bmp = Paint(pic);
