@@ -226,11 +226,10 @@ namespace Jasta
 		
 		protected override void WndProc(ref Message message)
 		{
-			bool handled = false;
 			switch(message.Msg)
 			{			
 				case WM_SYSCOMMAND:
-					if (((IntPtr)message.WParam).ToInt32() == 16)
+					if (message.WParam.ToInt32() == 16)
 					{	// About...
 						FrmAbout frmAbout = new FrmAbout();
 						frmAbout.ShowDialog(this);
@@ -247,8 +246,7 @@ namespace Jasta
 					}
 					break;
           }
-            if (!handled)
-                base.WndProc(ref message);
+			base.WndProc(ref message);
 		}
 
 		[ConditionalAttribute("DEBUG")]
@@ -1378,8 +1376,8 @@ namespace Jasta
 						attLon.Value != null)
 					{
 						GpsPoint pt = new GpsPoint(
-							double.Parse(attLat.Value.ToString(), NumberStyles.Float, nfi),
-							double.Parse(attLon.Value.ToString(), NumberStyles.Float, nfi),
+							double.Parse(attLat.Value, NumberStyles.Float, nfi),
+							double.Parse(attLon.Value, NumberStyles.Float, nfi),
 							eleHeight != null ? double.Parse(eleHeight.InnerText, NumberStyles.Float, nfi) : 0,
 							DateTime.Today);
 						if (eleTime != null)
@@ -1550,12 +1548,11 @@ namespace Jasta
 								XmlElement eleTime = pt["time"];
 								if (attLat.Value != null &&
 									attLon.Value != null &&
-									attLat.Value != null &&
 									eleTime != null)
 								{															
 									GpsPoint pt2 = new GpsPoint(
-										double.Parse(attLat.Value.ToString(), NumberStyles.Float, nfi),
-										double.Parse(attLon.Value.ToString(), NumberStyles.Float, nfi),
+										double.Parse(attLat.Value, NumberStyles.Float, nfi),
+										double.Parse(attLon.Value, NumberStyles.Float, nfi),
 										eleHeight == null ? 0 : double.Parse(eleHeight.InnerText, NumberStyles.Float, nfi),
 										DateTime.Parse(eleTime.InnerText));
 									pt2.TrackNr = t;
@@ -1635,7 +1632,7 @@ namespace Jasta
 
 					//Speed-Progress
 					double progress = (MaxSpeed > 0) ? (pt.Speed * 10) / MaxSpeed : 0;
-					it.SubItems[chSpeedProgress.Index].Text = new String((char)'|', int.Parse(Math.Round(progress).ToString()) );
+					it.SubItems[chSpeedProgress.Index].Text = new String('|', (int)Math.Round(progress));
 
 					if (Settings.DetectErrors > 0)
 					{
@@ -1753,7 +1750,7 @@ namespace Jasta
 
 						//Speed-Progress
 						double progress = (MaxSpeed > 0) ? (pt.Speed * 10) / MaxSpeed : 0;
-						it.SubItems[chSpeedProgress.Index].Text = new String((char)'|', int.Parse(Math.Round(progress).ToString()) );
+						it.SubItems[chSpeedProgress.Index].Text = new String('|', (int)Math.Round(progress));
 					}
 				}
 
@@ -2124,8 +2121,8 @@ namespace Jasta
 					// Without a map file, the map bounds are derived from the track extremes
 					// widened by 5 % of the span on each side. For example, a latitude span of 0.2
 					// widens each edge by 0.01.
-					frmMap.LoadMap("", new PointF(float.Parse((minLongitude - Math.Abs(minLongitude-maxLongitude)/100*5).ToString()), float.Parse((maxLatitude + Math.Abs(minLatitude-maxLatitude)/100*5).ToString())), 
-						new PointF(float.Parse((maxLongitude + Math.Abs(minLongitude-maxLongitude)/100*5).ToString()), float.Parse((minLatitude - Math.Abs(minLatitude-maxLatitude)/100*5).ToString())));
+					frmMap.LoadMap("", new PointF((float)(minLongitude - Math.Abs(minLongitude-maxLongitude)/100*5), (float)(maxLatitude + Math.Abs(minLatitude-maxLatitude)/100*5)), 
+						new PointF((float)(maxLongitude + Math.Abs(minLongitude-maxLongitude)/100*5), (float)(minLatitude - Math.Abs(minLatitude-maxLatitude)/100*5)));
 				} else
 				{
 					frmMap.LoadMap(Settings.Map, Settings.MapTopLeft, Settings.MapBottomRight);

@@ -104,10 +104,8 @@ namespace Jasta
 
 			// The scale maximum is the form's MaxSpeed rounded up, so a rounded row speed never
 			// exceeds it; the parent must be a FrmMain.
-			int iRoundedMaxSpeed = int.Parse(Math.Ceiling((Parent as FrmMain).MaxSpeed).ToString());
+			int iRoundedMaxSpeed = (int)Math.Ceiling((Parent as FrmMain).MaxSpeed);
 
-			ListViewItem itemTopleft = GetItemAt(this.Left + 1, this.Top + 1);
-			ListViewItem itemTopleftVisible = GetItemAt(this.ClientRectangle.Left + 1, this.ClientRectangle.Top + 1);
 			ListViewItem itemTop = GetItemAt(1, 20);
 			// Without a row at the probe point, the first visible row is taken as row 0.
 			int firstVisibleItem = (itemTop == null) ? 0 : itemTop.Index;
@@ -136,7 +134,7 @@ namespace Jasta
 
 				(item.Tag as ProgressBar).Minimum = 0;
 				(item.Tag as ProgressBar).Maximum = iRoundedMaxSpeed;
-				(item.Tag as ProgressBar).Value = int.Parse(Math.Round(double.Parse(item.SubItems[colIdxSpeedValue].Text), 0).ToString());
+				(item.Tag as ProgressBar).Value = (int)Math.Round(double.Parse(item.SubItems[colIdxSpeedValue].Text), 0);
 
 				// Placement follows the summed column widths, so it tracks column resizing.
 				Rectangle r = GetSubItemRect(index, colIdxProgressBar);

@@ -108,7 +108,7 @@ namespace Jasta
                         GraphicsPath p1 = new GraphicsPath();
                         p1.AddLine(center.X, center.Y - LINES_LENGTH/2, center.X, center.Y - LINES_LENGTH/2 + notchLen);
                         Matrix m = new Matrix();
-                        m.RotateAt(float.Parse(i.ToString()), center);
+                        m.RotateAt(i, center);
                         p1.Transform(m);
                         e.Graphics.DrawPath(Pens.DarkBlue, p1);
                         m.Dispose();
@@ -134,7 +134,7 @@ namespace Jasta
 						
 				text = ((45 + this.Degree)%360).ToString("0")+ "° ";
                 size = e.Graphics.MeasureString(text, f);
-                rect = new RectangleF((float)(center.X + COS_45 * LINES_LENGTH/2 - size.Width), (float)(center.Y - COS_45 * LINES_LENGTH/2 ), size.Width, size.Height);
+                rect = new RectangleF(center.X + COS_45 * LINES_LENGTH/2 - size.Width, center.Y - COS_45 * LINES_LENGTH/2, size.Width, size.Height);
                 e.Graphics.DrawString(text, f, Brushes.DarkBlue, rect);
 						
 				text = ((90 + this.Degree)%360).ToString("0")+ "°";
@@ -144,7 +144,7 @@ namespace Jasta
 		
 				text = ((135 + this.Degree)%360).ToString("0")+ "° ";
                 size = e.Graphics.MeasureString(text, f);
-                rect = new RectangleF((float)(center.X + COS_45 * LINES_LENGTH/2 - size.Width), (float)(center.Y + COS_45 * LINES_LENGTH/2 - size.Height), size.Width, size.Height);
+                rect = new RectangleF(center.X + COS_45 * LINES_LENGTH/2 - size.Width, center.Y + COS_45 * LINES_LENGTH/2 - size.Height, size.Width, size.Height);
                 e.Graphics.DrawString(text, f, Brushes.DarkBlue, rect);
 				
 				text = ((180 + this.Degree)%360).ToString("0")+ "°";
@@ -156,7 +156,7 @@ namespace Jasta
 				// right-hand ones offset the text from the ring.
 				text = " "+((225 + this.Degree)%360).ToString("0")+ "°";
                 size = e.Graphics.MeasureString(text, f);
-                rect = new RectangleF((float)(center.X - COS_45 * LINES_LENGTH/2), (float)(center.Y + COS_45 * LINES_LENGTH/2 - size.Height), size.Width, size.Height);
+                rect = new RectangleF(center.X - COS_45 * LINES_LENGTH/2, center.Y + COS_45 * LINES_LENGTH/2 - size.Height, size.Width, size.Height);
                 e.Graphics.DrawString(text, f, Brushes.DarkBlue, rect);
 				
 				text = ((270 + this.Degree)%360).ToString("0")+ "°";
@@ -166,7 +166,7 @@ namespace Jasta
 				
 				text = " "+((315 + this.Degree)%360).ToString("0")+ "°";
                 size = e.Graphics.MeasureString(text, f);
-                rect = new RectangleF((float)(center.X - COS_45 * LINES_LENGTH/2), (float)(center.Y - COS_45 * LINES_LENGTH/2), size.Width, size.Height);
+                rect = new RectangleF(center.X - COS_45 * LINES_LENGTH/2, center.Y - COS_45 * LINES_LENGTH/2, size.Width, size.Height);
                 e.Graphics.DrawString(text, f, Brushes.DarkBlue, rect);
 		
 				//upwind and downwind
@@ -250,7 +250,7 @@ namespace Jasta
                     Matrix m = new Matrix();
                     // GDI+ rotates clockwise on screen for positive angles, matching compass
                     // headings.
-                    m.RotateAt(float.Parse(dir.ToString()), center);
+                    m.RotateAt(dir, center);
                     p1.Transform(m);
                     e.Graphics.DrawPath(Pens.Red, p1);
 					

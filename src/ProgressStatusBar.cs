@@ -19,7 +19,7 @@ namespace Jasta
 		{
 			// Only the exact type ProgressPanel matches; other panels, subclasses included, use
 			// the base drawing.
-			if(sbdevent.Panel.GetType() == System.Type.GetType("Jasta.ProgressPanel"))
+			if(sbdevent.Panel.GetType() == typeof(ProgressPanel))
 			{   
 				ProgressPanel pan = (ProgressPanel)sbdevent.Panel;
 				if(pan.Value > pan.Minimum)
@@ -43,7 +43,7 @@ namespace Jasta
 				StringFormat drawFormat = new StringFormat();
 				drawFormat.Alignment = StringAlignment.Center;		
 				drawFormat.LineAlignment = StringAlignment.Center;
-				sbdevent.Graphics.DrawString(pan.Text, this.Font, Brushes.Black, new Rectangle(sbdevent.Bounds.X,sbdevent.Bounds.Y,sbdevent.Bounds.Width,sbdevent.Bounds.Height), drawFormat);
+				sbdevent.Graphics.DrawString(pan.Text, this.Font, Brushes.Black, sbdevent.Bounds, drawFormat);
 				drawFormat.Dispose();
 			}
 			else
