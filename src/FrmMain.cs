@@ -1511,9 +1511,9 @@ namespace Jasta
 						// track reads as one segment.
 						int s = 1;
 						int p = 1;
-						XmlNodeList tmp = node.SelectNodes("gps:trkseg/gps:trkpt", nsmgr);
+						XmlNodeList trackPts = node.SelectNodes("gps:trkseg/gps:trkpt", nsmgr);
 						sbPanelProgress.Minimum = 0;
-						sbPanelProgress.Maximum = tmp.Count;
+						sbPanelProgress.Maximum = trackPts.Count;
 						sbPanelProgress.Value = 0;
 						// Parses with a fixed "." decimal point and no group separator. GPX
 						// coordinates are written that way whatever the user's culture is.
@@ -1877,7 +1877,7 @@ namespace Jasta
 
 		private void btnDeletePt_Click(object sender, EventArgs e)
 		{
-			bool updMnSpeed = false;
+			bool updMaxSpeed = false;
 			foreach (System.Windows.Forms.ListViewItem selectedItem in lvPoint.SelectedItems)
 			{
 				int idx = selectedItem.Index;
@@ -1887,7 +1887,7 @@ namespace Jasta
 				GpsPoint pt2 = idx + 1 < lvPoint.Items.Count ? arTrack[idx + 1] as GpsPoint : null;
 				if (pt1.Speed == MaxSpeed ||
 					(pt2 != null && pt2.Speed == MaxSpeed))
-					updMnSpeed = true;
+					updMaxSpeed = true;
 				arTrack.RemoveAt(idx);
 				lvPoint.Items.Remove(selectedItem);
 				// The item that moved into idx now follows a different point, so its values are
@@ -1895,7 +1895,7 @@ namespace Jasta
 				if (idx < lvPoint.Items.Count)
 					UpdateItem(lvPoint.Items[idx]);
 			}
-			if (updMnSpeed)
+			if (updMaxSpeed)
 			{
 				MaxSpeed = 0;
 				for (int idx = lvPoint.Items.Count-1; idx >= 0; idx--)
@@ -2203,13 +2203,13 @@ namespace Jasta
 			Panel panelTools = new Panel();
 			panelTools.Size = new Size(50, 200);
 			panelTools.BorderStyle = BorderStyle.Fixed3D;
-			Button button1 = new Button();
-			button1.Dock = System.Windows.Forms.DockStyle.Bottom;
-			button1.Image = pictureBoxSaveAsProperties.Image;
-			button1.Size = new Size(32, 23);
-			button1.Location = new Point(0, 0);
-			button1.Click += new EventHandler(btnSaveAsDlgProperties_Click);
-			panelTools.Controls.Add(button1);
+			Button btnProperties = new Button();
+			btnProperties.Dock = System.Windows.Forms.DockStyle.Bottom;
+			btnProperties.Image = pictureBoxSaveAsProperties.Image;
+			btnProperties.Size = new Size(32, 23);
+			btnProperties.Location = new Point(0, 0);
+			btnProperties.Click += new EventHandler(btnSaveAsDlgProperties_Click);
+			panelTools.Controls.Add(btnProperties);
 			Shared.Forms.FileDialog fileDialog = new Shared.Forms.FileDialog(this, true, panelTools, "gpx", "", filter, 1);
 			if (fileDialog.ShowDialog() == DialogResult.OK)
 			{

@@ -27,7 +27,7 @@ namespace Jasta
 		private System.Windows.Forms.CheckBox chkSubdir;
 
 		private DirectoryInfo di = null;
-		private System.Collections.ArrayList fia = null;
+		private System.Collections.ArrayList imageFiles = null;
 		private DateTime dtFile = DateTime.MinValue;
 		private DateTime dtTrack = DateTime.MinValue;
 		private RotateFlipType rotate = RotateFlipType.RotateNoneFlipNone;
@@ -201,7 +201,7 @@ namespace Jasta
 			if (di != null)
 			{
 				di = null;
-				fia = null;
+				imageFiles = null;
 			}
 
 			if (ImageDir != string.Empty)
@@ -209,7 +209,7 @@ namespace Jasta
 				di = new System.IO.DirectoryInfo(ImageDir);
 			}
 
-			fia = di != null ? GetAllFiles(di, chkSubdir.Checked) : null;
+			imageFiles = di != null ? GetAllFiles(di, chkSubdir.Checked) : null;
 		}
 
 		private System.Collections.ArrayList GetAllFiles(System.IO.DirectoryInfo baseDir, bool includeSubDirs)
@@ -248,28 +248,28 @@ namespace Jasta
 			dtTrack = dt;
 			this.lblTrackTime.Text = dtTrack.ToString();
 
-			string ip = string.Empty;
+			string nearestPath = string.Empty;
 			// Starting at MinValue makes the first candidate always closer, unless dt itself is
 			// MinValue; then nothing is chosen.
-			DateTime ipt = DateTime.MinValue;
+			DateTime nearestTime = DateTime.MinValue;
 			if (di != null)
 			{
-				foreach (FileInfo f in fia)
+				foreach (FileInfo f in imageFiles)
 				{
 					if (f.LastWriteTime >= dt)
 					{
 						TimeSpan d = f.LastWriteTime - dt;
-						TimeSpan e = ipt - dt;
+						TimeSpan e = nearestTime - dt;
 						if (Math.Abs(d.Ticks) < Math.Abs(e.Ticks))
 						{
-							ip = f.FullName;
-							ipt = f.LastWriteTime;
+							nearestPath = f.FullName;
+							nearestTime = f.LastWriteTime;
 						}
 					}
 				}
 			}
 
-			ImagePath = ip;
+			ImagePath = nearestPath;
 		}
 
 		public void ClearImage()
